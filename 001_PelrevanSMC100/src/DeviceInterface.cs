@@ -1,0 +1,1811 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using Pelrevan.SMC100.AppletFormInterface;
+using Pelrevan.SMC100.AppletFormHandler;
+using CommandInterfaceSMC100;
+using System.Text;
+using System.Globalization;
+
+namespace Pelrevan.SMC100
+{
+    /// <summary>
+    /// Drives one axis of the controller at m_controllerAddress. State, position, analog input and
+    /// I/O are refreshed by a polling thread and pushed to the form through events; commands are
+    /// sent from the caller's thread without locking.
+    /// </summary>
+    public class DeviceInterface : IAxisDeviceInterface, ICyclicMotionDeviceInterface, IErrorManagerDeviceInterface, IMoveableDeviceInterface
+    {
+        #region Definitions
+        public enum m_progressCode : int
+        {
+            queryState = 1,
+            queryPosition,
+            queryVelocity,
+            queryLimit
+        }
+
+        //Constants
+        private const int TIMEOUT_AFTER_RESET = 5000;
+        private const int TIMEOUT_AFTER_CONFIG_COMMAND = 3000;
+        private const int TIMEOUT_AFTER_DOWNLOAD = 5000;
+        public const int TIMEOUT_DEFAULT = 1000;            // ms
+        public const int MAX_TTL_OUTPUTS = 4;
+        public const int MAX_TTL_INPUTS = 4;
+
+        // Controler states
+        public const int ControllerState0A = 10;
+        public const int ControllerState0B = 11;
+        public const int ControllerState0C = 12;
+        public const int ControllerState0D = 13;
+        public const int ControllerState0E = 14;
+        public const int ControllerState0F = 15;
+        public const int ControllerState10 = 16;
+        public const int ControllerState11 = 17;
+        public const int ControllerState14 = 20;
+        public const int ControllerState1E = 30;
+        public const int ControllerState1F = 31;
+        public const int ControllerState28 = 40;
+        public const int ControllerState32 = 50;
+        public const int ControllerState33 = 51;
+        public const int ControllerState34 = 52;
+        public const int ControllerState35 = 53;
+        public const int ControllerState36 = 54;
+        public const int ControllerState37 = 55;
+        public const int ControllerState38 = 56;
+        public const int ControllerState3C = 60;
+        public const int ControllerState3D = 61;
+        public const int ControllerState3F = 63;
+        public const int ControllerState3E = 62;
+        public const int ControllerState46 = 70;
+        public const int ControllerState47 = 71;
+
+        private const string STATUS_NOT_REF_from_reset      = "0A";       //Not referenced from reset state
+        private const string STATUS_NOT_REF_from_homing     = "0B";       //Not referenced from homing state
+        private const string STATUS_NOT_REF_from_config     = "0C";       //Not referenced from configuration state
+        private const string STATUS_NOT_REF_from_disable    = "0D";       //Not referenced from disable state
+        private const string STATUS_NOT_REF_from_ready      = "0E";       //Not referenced from ready state
+        private const string STATUS_NOT_REF_from_moving     = "0F";       //Not referenced from moving state
+        private const string STATUS_NOT_REF_from_error      = "10";       //Not referenced from error state
+        private const string STATUS_NOT_REF_from_jogging    = "11";       //Not referenced from jogging state
+
+        private const string STATUS_CONFIGURATION           = "14";       //Configuration state
+
+        private const string STATUS_HOMING                  = "1E";       //Homing commanded from RS-232
+        private const string STATUS_HOMING_SMC_RC           = "1F";       //Homing commanded by SMC-RC
+
+        public const string STATUS_MOVING                   = "28";       //Moving
+
+        private const string STATUS_READY_from_homing       = "32";       //Ready state from homing
+        private const string STATUS_READY_from_moving       = "33";       //Ready state from moving
+        private const string STATUS_READY_from_disable      = "34";       //Ready state from disable
+        private const string STATUS_READY_from_tracking     = "35";       //Ready state from tracking
+
+        private const string STATUS_READYT_from_ready       = "36";       //Ready T state from ready
+        private const string STATUS_READYT_from_tracking    = "37";       //Ready T state from tracking
+        private const string STATUS_READYT_from_disable     = "38";       //Ready T state from disable
+
+        private const string STATUS_DISABLE_from_ready      = "3C";       //Disable state from ready
+        private const string STATUS_DISABLE_from_moving     = "3D";       //Disable state from moving
+        private const string STATUS_DISABLE_from_tracking   = "3E";       //Disable state from tracking
+        private const string STATUS_DISABLE_from_readyT     = "3F";       //Disable state from Ready T
+
+        private const string STATUS_TRACKING                = "46";       //Tracking mode
+        private const string STATUS_TRACKING_from_tracking    = "47";       //Tracking mode from tracking
+
+        private const string STR_STATUS_NOT_REF_from_reset    = "Not referenced from reset";
+        private const string STR_STATUS_NOT_REF_from_homing   = "Not referenced from homing";
+        private const string STR_STATUS_NOT_REF_from_config   = "Not referenced from config";
+        private const string STR_STATUS_NOT_REF_from_disable  = "Not referenced from disable";
+        private const string STR_STATUS_NOT_REF_from_ready    = "Not referenced from ready";
+        private const string STR_STATUS_NOT_REF_from_moving   = "Not referenced from moving";
+        private const string STR_STATUS_NOT_REF_from_error    = "Not referenced from error";
+        private const string STR_STATUS_NOT_REF_from_jogging  = "Not referenced from jogging";
+
+        private const string STR_STATUS_CONFIGURATION     = "Configuration";
+        private const string STR_STATUS_HOMING            = "Homing";
+        private const string STR_STATUS_HOMING_SMC_RC     = "Homing by SMC-RC";
+
+        private const string STR_STATUS_MOVING            = "Moving";
+        private const string STR_STATUS_READY_from_homing   = "Ready from homing";
+        private const string STR_STATUS_READY_from_moving   = "Ready from moving";
+        private const string STR_STATUS_READY_from_disable  = "Ready from disable";
+        private const string STR_STATUS_READY_from_tracking = "Ready from tracking";
+        private const string STR_STATUS_READYT_from_ready   = "Ready T from ready";
+        private const string STR_STATUS_READYT_from_disable = "Ready T from disable";
+        private const string STR_STATUS_READYT_from_tracking = "Ready T from tracking";
+        private const string STR_STATUS_DISABLE_from_ready   = "Disable from ready";
+        private const string STR_STATUS_DISABLE_from_moving  = "Disable from moving";
+        private const string STR_STATUS_DISABLE_from_readyT  = "Disable from ready T";
+        private const string STR_STATUS_DISABLE_from_tracking  = "Disable from tracking";
+        private const string STR_STATUS_NOT_DEFINED         ="Not defined";
+
+        private const string STR_STATUS_TRACKING            = "Tracking mode";
+        private const string STR_STATUS_TRACKING_from_tracking = "Tracking mode from tracking";
+        #endregion
+        
+        #region Members
+        // The form interface
+        IAppletBaseForm m_formInterface;
+
+        // Conex communication interface
+        private CommandInterfaceSMC100.SMC100 m_ConexInterface;
+
+        // Communication flag
+        public bool m_CommunicationIsStopped;
+
+        // Controller attributes
+        private int    m_controllerAddress = 1;     // 1 by default
+        private int    m_newControllerAddress = 1;
+        private double m_currentPosition;
+        private double m_currentVelocity;
+        private double m_currentAnalogInput;
+        private bool[] m_currentTTLOutputs;
+        private bool[] m_currentTTLInputs;
+        private double m_maxVelocity;
+        private double m_leftEndOfRun;
+        private double m_rightEndOfRun;
+        private int    m_controllerState;
+        private int    m_controlLoopState;
+        private string m_currentControllerError = string.Empty;
+        private int    m_nbDigits;
+        private string m_strPrecisionFormat = "F6";
+        private string m_controllerVersion = string.Empty;
+
+        // Thread polling within applet
+        private bool m_pollingFlag;
+        private bool m_pollingThreadBusy;
+        private Thread m_threadPolling;
+        private double m_referencePosition;
+
+        // Events
+        private event ChangedConnectionHandler m_ConnectionChanged;
+        private event ChangedStateHandler m_ControllerStateChanged;
+        private event ChangedVelocityHandler m_VelocityChanged;
+        private event ChangedLimitHandler m_LimitChanged;
+        private event ChangedPositionHandler m_PositionChanged;
+        private event ChangedAnalogInputHandler m_AnalogInputChanged;
+        private event ChangedTTLInputsHandler m_TTLInputsChanged;
+        private event ChangedTTLOutputsHandler m_TTLOutputsChanged;
+        #endregion
+
+        #region Events
+        public event ChangedConnectionHandler ConnectionChanged
+        {
+            add
+            {
+                this.m_ConnectionChanged += value;
+            }
+            remove
+            {
+                this.m_ConnectionChanged -= value;
+            }
+        }
+        public event ChangedStateHandler ControllerStateChanged
+        {
+            add
+            {
+                this.m_ControllerStateChanged += value;
+            }
+            remove
+            {
+                this.m_ControllerStateChanged -= value;
+            }
+        }
+        public event ChangedVelocityHandler VelocityChanged
+        {
+            add
+            {
+                this.m_VelocityChanged += value;
+            }
+            remove
+            {
+                this.m_VelocityChanged -= value;
+            }
+        }
+        public event ChangedLimitHandler LimitChanged
+        {
+            add
+            {
+                this.m_LimitChanged += value;
+            }
+            remove
+            {
+                this.m_LimitChanged -= value;
+            }
+        }
+        public event ChangedPositionHandler PositionChanged
+        {
+            add
+            {
+                this.m_PositionChanged += value;
+            }
+            remove
+            {
+                this.m_PositionChanged -= value;
+            }
+        }
+        public event ChangedAnalogInputHandler AnalogInputChanged
+        {
+            add
+            {
+                this.m_AnalogInputChanged += value;
+            }
+            remove
+            {
+                this.m_AnalogInputChanged -= value;
+            }
+        }
+        public event ChangedTTLInputsHandler TTLInputsChanged
+        {
+            add
+            {
+                this.m_TTLInputsChanged += value;
+            }
+            remove
+            {
+                this.m_TTLInputsChanged -= value;
+            }
+        }
+        public event ChangedTTLOutputsHandler TTLOutputsChanged
+        {
+            add
+            {
+                this.m_TTLOutputsChanged += value;
+            }
+            remove
+            {
+                this.m_TTLOutputsChanged -= value;
+            }
+        }
+        #endregion
+
+        #region Properties
+        public int ControllerAddress
+        {
+            get
+            {
+                return this.m_controllerAddress;
+            }
+            set
+            {
+                this.m_controllerAddress = value;
+            }
+        }
+
+        public int NewControllerAddress
+        {
+            get
+            {
+                return this.m_newControllerAddress;
+            }
+            set
+            {
+                this.m_newControllerAddress = value;
+            }
+        }
+
+        public string ControllerVersion
+        {
+            get
+            {
+                return this.m_controllerVersion;
+            }
+            set
+            {
+                this.m_controllerVersion = value;
+            }
+        }
+
+        public double ReferencePosition
+        {
+            get
+            {
+                return this.m_referencePosition;
+            }
+            set
+            {
+                this.m_referencePosition = value;
+            }
+        }
+
+        public bool IsCommunicationStopped
+        {
+            get
+            {
+                return this.m_CommunicationIsStopped;
+            }
+            set
+            {
+                this.m_CommunicationIsStopped = value;                
+            }
+        }
+
+        public double CurrentPosition
+        {
+            get
+            {
+                return this.m_currentPosition;
+            }
+            set
+            {
+                this.m_currentPosition = value;
+            }
+        }
+
+        public int ControllerState
+        {
+            get
+            {
+                return this.m_controllerState;
+            }
+            set
+            {
+                this.m_controllerState = value;
+            }
+        }
+
+        public int ControllerLoopState
+        {
+            get
+            {
+                return this.m_controlLoopState;
+            }
+            set
+            {
+                this.m_controlLoopState = value;
+            }
+        }
+
+        public string CurrentControllerError
+        {
+            get
+            {
+                return this.m_currentControllerError;
+            }
+            set
+            {
+                this.m_currentControllerError = value;
+            }
+        }
+
+        public double CurrentVelocity
+        {
+            get
+            {
+                return this.m_currentVelocity;
+            }
+            set
+            {
+                this.m_currentVelocity = value;
+            }
+        }
+
+        public double LeftEndOfRun
+        {
+            get
+            {
+                return this.m_leftEndOfRun;
+            }
+            set
+            {
+                this.m_leftEndOfRun = value;
+            }
+        }
+
+        public double RightEndOfRun
+        {
+            get
+            {
+                return this.m_rightEndOfRun;
+            }
+            set
+            {
+                this.m_rightEndOfRun = value;
+            }
+        }        
+
+        public int PollingInterval { get; set; }
+
+        public int NbDigits
+        {
+            get
+            {
+                return m_nbDigits;
+            }
+            set
+            {
+                m_nbDigits = value;
+                // The format string follows NbDigits, so 4 gives "F4" and four decimals in
+                // positions and parameters.
+                m_strPrecisionFormat = "F" + value;
+            }
+        }
+        #endregion
+
+        #region Constructor
+        public DeviceInterface(string shortName)
+        {
+            ShortName = shortName;
+            m_currentTTLOutputs = new bool[MAX_TTL_OUTPUTS];
+            m_currentTTLInputs = new bool[MAX_TTL_INPUTS];
+        }
+        #endregion
+
+        #region Startup and closing
+        /// <summary>
+        /// Connection to device
+        /// </summary>
+        /// <param name="deviceKey">Key to the Instrument. Used to open communication with instrument</param>
+        /// <param name="error">Error messages</param>
+        /// <returns>True if instrument is successfully open, otherwise returns false</returns>
+        public bool InitializeApplet(string deviceKey, out string error)
+        {
+            bool bReturn = false;
+            // Marked stopped until Connect succeeds, so IsOpened is false during setup.
+            m_CommunicationIsStopped = true;
+            m_controllerVersion = string.Empty;
+            error = string.Empty;
+
+            try
+            {
+                InstrumentKey = deviceKey;
+
+                // Create a connection to the instrument. For this app, the instrument is known to be
+                // a Conex.  
+                m_ConexInterface = new CommandInterfaceSMC100.SMC100(m_formInterface.ConexLog);
+                // The result of new is never null, so Connect always runs unless the constructor
+                // throws.
+                if (m_ConexInterface != null)
+                {
+                    bReturn = Connect();
+                }               
+            }
+            catch (Exception ex)
+            {
+                m_formInterface.ConexLog.Error(m_formInterface.LogSource, "Exception occured in InitializeApplet. Message = " + ex.Message);
+                bReturn = false;
+            }
+            return bReturn;
+        }
+
+        public void StartPolling()
+        {
+            // The thread sets m_pollingFlag itself once it starts, so two quick calls can start
+            // two threads.
+            if (!m_pollingFlag)
+            {
+                // Waits at most one 50 ms slice for a running loop, then clears the busy flag
+                // anyway.
+                if (m_pollingThreadBusy)
+                {
+                    Thread.Sleep(50);
+                }
+                m_pollingThreadBusy = false;
+
+                m_threadPolling = new Thread(poll);
+                m_threadPolling.IsBackground = true;
+                m_threadPolling.Start();
+            }
+        }
+
+        public void StopPolling()
+        {
+            try
+            {
+                if (m_pollingFlag)
+                {
+                    // Clearing the flag first lets the loop leave at its next check before the
+                    // abort.
+                    this.m_pollingFlag = false;
+
+                    // Check and wait for thread to be terminated
+                    if (m_pollingThreadBusy)
+                    {
+                        Thread.Sleep(50);
+                    }
+
+                    // Abort pooling thread (check of the thread terminated inside method)
+                    if (m_threadPolling != null)
+                    {
+                        // Thread.Abort raises ThreadAbortException in the loop; the inner handler
+                        // logs it and clears the flags, then the outer loop exits.
+                        m_threadPolling.Abort();
+                        // Loops only while the state is exactly Running; a background thread also
+                        // carries the Background flag, so this wait ends at once.
+                        while (m_threadPolling.ThreadState == ThreadState.Running)
+                        {
+                            Thread.Sleep(50);
+                        }
+                        m_pollingThreadBusy = false;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_formInterface.ConexLog.Error(m_formInterface.LogSource, "Exception occured in StopPolling. Message = " + ex.Message);       
+            }
+        }
+
+        public void ClearDeviceBuffer()
+        {
+        }
+
+        /// <summary>
+        /// Applet is shutting down
+        /// </summary>
+        public void StopApplet()
+        {
+            try
+            {
+                // StopPolling checks the flag again, so this outer check only skips the call.
+                if (this.m_pollingFlag)
+                {
+                    StopPolling();
+                }
+
+                if (this.m_ConexInterface != null)
+                {
+                    this.m_ConexInterface.CloseInstrument();
+                }                
+            }
+            catch (Exception ex)
+            {
+                m_formInterface.ConexLog.Error(m_formInterface.LogSource, "Exception occured in StopApplet. Message = " + ex.Message);       
+            }
+        }
+        #endregion
+
+        #region Controller polling
+        /// <summary>
+        /// Update controller status
+        /// </summary>
+        public void poll(object obj)
+        {
+            try
+            {               
+                // Polling is flagged here in the thread, not in StartPolling, so StopPolling has
+                // no effect before the thread starts.
+                m_pollingFlag = true;                              
+                m_controllerState = 0;
+                m_currentControllerError = string.Empty;
+
+                // Init
+                m_currentPosition = double.NaN;
+                m_currentVelocity = double.NaN;
+                m_currentAnalogInput = double.NaN;
+
+                while (m_pollingFlag)
+                {
+                    // Check and wait for thread be available
+                    if (m_pollingThreadBusy)
+                    {
+                        return;
+                    }                
+
+                    try
+                    {
+                        m_pollingThreadBusy = true;
+                        // The flag is checked before each query so that a stop request takes
+                        // effect within one cycle, not only after the sleep.
+                        if (m_pollingFlag)
+                        {
+                            UpdateControllerState();
+                        }
+                        if (m_pollingFlag)
+                        {
+                            UpdateCurrentPosition();
+                        }
+                        if (m_pollingFlag)
+                        {
+                            UpdateAnalogInput();
+                        }
+                        if (m_pollingFlag)
+                        {
+                            UpdateTTLInputs();
+                        }
+                        if (m_pollingFlag)
+                        {
+                            UpdateTTLOutputs();
+                        }
+                        // The Background flag is masked off so that a running background thread
+                        // compares as Running; the sleep is skipped once stop is requested.
+                        if (this.m_pollingFlag && this.m_threadPolling != null && (this.m_threadPolling.ThreadState & ~ThreadState.Background) == ThreadState.Running)
+                        {
+                            Thread.Sleep(this.PollingInterval);
+                        }
+                        m_pollingThreadBusy = false;
+                    }
+                    catch (Exception ex)
+                    {
+                        // Any exception that escapes an update ends polling; StartPolling is
+                        // needed to start again.
+                        m_pollingThreadBusy = false;
+                        m_pollingFlag = false;
+
+                        SaveErrorMessage(string.Format("poll: {0}", ex.Message), false);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                m_pollingThreadBusy = false;
+                m_pollingFlag = false;                
+            }            
+        }
+
+        /// <summary>
+        /// Update controller state in form display
+        /// </summary>
+        public void UpdateControllerState()
+        {
+            try
+            {
+                string previousControllerError = this.m_currentControllerError;
+                int previousControllerState = this.m_controllerState;
+                GetControllerStatus();
+
+                // An event is raised only on a change of state or error text, not on every poll.
+                if (this.m_controllerState != previousControllerState || this.m_currentControllerError != previousControllerError)
+                {
+                    if (this.m_ControllerStateChanged != null)
+                    {
+                        this.m_ControllerStateChanged(Axis, this.m_currentControllerError, this.m_controllerState);
+                        // After homing ends the limits and velocity are read again, because they
+                        // are otherwise only read on demand; this only runs when a state handler
+                        // is attached.
+                        if (previousControllerState == ControllerState1E || previousControllerState == ControllerState1F)
+                        {
+                            this.UpdateLimits();
+                            this.UpdateVelocity();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                SaveErrorMessage(string.Format("UpdateControllerState: {0}", ex.Message), false);
+            }
+        }
+
+        /// <summary>
+        /// Update controller position in form
+        /// </summary>
+        public void UpdateCurrentPosition()
+        {
+            try
+            {
+                double previousPosition = this.m_currentPosition;
+                GetCurrentPosition();
+
+                // Exact comparison, so even a tiny change in the reading raises the event.
+                if (this.m_currentPosition != previousPosition)
+                {
+                    if (this.m_PositionChanged != null)
+                    {
+                        //Update form display
+                        this.m_PositionChanged(Axis, this.m_currentPosition, this.m_strPrecisionFormat);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                SaveErrorMessage(string.Format("UpdateCurrentPosition: {0}", ex.Message), false);
+            }
+        }
+
+        /// <summary>
+        /// new update limits and velocity on form
+        /// </summary> 
+        public void UpdateLimits()
+        {
+            try
+            {
+                double previousLeftLimit = this.m_leftEndOfRun;
+                double previousRightLimit = this.m_rightEndOfRun;
+                GetLeftEndOfRun();
+                GetRightEndOfRun();
+
+                if (this.m_leftEndOfRun != previousLeftLimit || this.m_rightEndOfRun != previousRightLimit)
+                {
+                    if (this.m_LimitChanged != null)
+                    {
+                        //Update form display
+                        this.m_LimitChanged(Axis, this.m_leftEndOfRun, this.m_rightEndOfRun);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                SaveErrorMessage(string.Format("UpdateLimits: {0}", ex.Message), false);
+            }
+        }
+
+        public void UpdateVelocity()
+        {
+            try
+            {
+                double previousVel = this.m_currentVelocity;
+                GetVelocity();
+
+                if (this.m_currentVelocity != previousVel)
+                {
+                    if (this.m_VelocityChanged != null)
+                    {
+                        //Update form display
+                        this.m_VelocityChanged(Axis, this.m_currentVelocity);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                SaveErrorMessage(string.Format("UpdateVelocity: {0}", ex.Message), false);
+            }
+        }
+
+        public void UpdateAnalogInput()
+        {
+            try
+            {
+                double previousAnalogInput = this.m_currentAnalogInput;
+                GetAnalogInput();
+
+                if (this.m_currentAnalogInput != previousAnalogInput)
+                {
+                    if (this.m_AnalogInputChanged != null)
+                    {
+                        //Update form display
+                        this.m_AnalogInputChanged(Axis, this.m_currentAnalogInput);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                SaveErrorMessage(string.Format("UpdateAnalogInput: {0}", ex.Message), false);
+            }
+        }              
+
+        public void UpdateTTLInputs()
+        {
+            try
+            {
+                GetTTLInputs();
+                // Input and output bits are sent to the form on every poll, changed or not.
+                if (this.m_TTLInputsChanged != null)
+                {
+                    //Update form display
+                    this.m_TTLInputsChanged(Axis, this.m_currentTTLInputs);
+                }
+            }
+            catch (Exception ex)
+            {
+                SaveErrorMessage(string.Format("UpdateTTLInputs: {0}", ex.Message), false);
+            }
+        }
+
+        public void UpdateTTLOutputs()
+        {
+            try
+            {            
+                GetTTLOutputs();
+                if (this.m_TTLOutputsChanged != null)
+                {
+                    //Update form display
+                    this.m_TTLOutputsChanged(Axis, this.m_currentTTLOutputs);
+                }
+            }
+            catch (Exception ex)
+            {
+                SaveErrorMessage(string.Format("UpdateTTLOutputs: {0}", ex.Message), false);
+            }
+        }
+
+        /// <summary>
+        /// Update device connection status
+        /// </summary>
+        public void UpdateConnectionStatus()
+        {
+            try
+            {
+                if (this.m_ConnectionChanged != null)
+                {
+                    // Update form display
+                    this.m_ConnectionChanged(this.m_CommunicationIsStopped);
+                }
+            }
+            catch (Exception ex)
+            {
+                SaveErrorMessage(string.Format("UpdateConnectionStatus: {0}", ex.Message), false);
+            }
+        }
+
+        #endregion
+
+        #region Form interface
+        /// <summary>
+        /// Define a link to the form interface.  
+        /// </summary>
+        public IAppletBaseForm FormInterface
+        {
+            set
+            {
+                this.m_formInterface = value;
+            }
+        }
+
+        /// <summary>
+        /// Get and set the short name
+        /// </summary>
+        public string ShortName { get; set; }
+
+        /// <summary>
+        /// Get and set the device Key (for communication protocol)
+        /// </summary>
+        public string InstrumentKey { get; set; }
+
+        /// <summary>
+        /// Get and set the axis number
+        /// </summary>
+        public int Axis { get; set; }
+        #endregion
+
+        #region Commands
+        public int WriteCommand(string command, ref string response)
+        {
+            // Raw command text is written with the last argument 0; the reply comes back through
+            // response.
+            int iRet = this.m_ConexInterface.WriteToInstrument(command, ref response, 0);
+            return iRet;
+        }
+
+        public bool GoToConfiguration()
+        {
+            bool bRetCode = true;
+            try
+            {
+                DialogResult ret = DialogResult.Yes;
+                string outputBuffer = string.Empty;
+                // Nothing is sent when the controller is already in configuration, and the call
+                // still returns true.
+                if (!IsInConfiguration())
+                {
+                    // A reset is sent first unless the controller is already in a not-referenced
+                    // state, which is the only state from which configuration is entered here.
+                    if (!this.IsNotReferenced())
+                    {
+                        this.m_ConexInterface.RS(this.m_controllerAddress, ref outputBuffer);
+                        // The controller needs time after a reset before it accepts the next
+                        // command; this blocks the calling thread for 5 s.
+                        Thread.Sleep(TIMEOUT_AFTER_RESET);
+                    }
+
+                    // ret is always Yes here, so the else branch never runs.
+                    if (ret == DialogResult.Yes)
+                    {
+                        this.m_ConexInterface.PW_Set(this.m_controllerAddress, 1, ref outputBuffer);
+                        // Wait after the configuration command before further commands are sent.
+                        System.Threading.Thread.Sleep(TIMEOUT_AFTER_CONFIG_COMMAND);
+                        bRetCode = true;
+                    }
+                    else
+                    {
+                        // Cancel modify configuration
+                        bRetCode = false;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // An exception is only logged; bRetCode stays true, so callers go on as if
+                // configuration had been entered.
+                SaveErrorMessage(string.Format("GoToConfiguration: {0}", ex.Message), false);
+            }
+
+            return bRetCode;
+        }
+
+        public void ExitConfiguration()
+        {
+            try
+            {
+                string outputBuffer = string.Empty;
+                if (IsInConfiguration())
+                {
+                    this.m_ConexInterface.PW_Set(this.m_controllerAddress, 0, ref outputBuffer);                   
+                    System.Threading.Thread.Sleep(TIMEOUT_AFTER_CONFIG_COMMAND);
+                }
+            }
+            catch (Exception ex)
+            {
+                SaveErrorMessage(string.Format("ExitConfiguration: {0}", ex.Message), false);
+            }
+        }
+
+        /// <summary>
+        /// Go to Disable state
+        /// </summary>
+        public void GoToDisableState()
+        {
+            string outputBuffer;
+            // Mode 0 disables the axis; ExitDisableState sends 1 to enable it again.
+            this.m_ConexInterface.MM_Set(this.m_controllerAddress, 0, out outputBuffer);
+        }
+
+        /// <summary>
+        /// Exit from Disable state
+        /// </summary>
+        public void ExitDisableState()
+        {
+            string outputBuffer;
+            this.m_ConexInterface.MM_Set(this.m_controllerAddress, 1, out outputBuffer);
+        }
+
+        public string GetControllerVersion()
+        {
+            string ret = string.Empty;
+            try
+            {
+                string errString = string.Empty;
+                int error = m_ConexInterface.VE(m_controllerAddress, ref ret, ref errString);
+                if (!IsQuerySuccess(error))
+                {
+                    UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+                }
+                else if (!string.IsNullOrEmpty(ret))
+                {
+                    this.m_controllerVersion = ret.Trim();
+                }
+            }
+            catch (Exception ex)
+            {
+                // Errors here are shown in a message box instead of the log, so on the polling
+                // thread this would block it.
+                MessageBox.Show("GetControllerVersion : " + ex.Message);               
+            }
+
+            return ret;           
+        }
+
+        public void HomeSearch()
+        {
+            // Motion commands are silently skipped while not connected.
+            if (this.m_ConexInterface != null && IsOpened)
+            {
+                string errString = string.Empty;
+                int error = this.m_ConexInterface.OR(this.m_controllerAddress, ref errString);
+                this.ManageResult(error, errString, System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Command_Execution_Sucessful, Properties.Resources.Error_In_Command);
+            }
+        }
+
+
+        public void StopMotion()
+        {
+            if (this.m_ConexInterface != null && IsOpened)
+            {
+                string errString = string.Empty;
+                int error = this.m_ConexInterface.ST(this.m_controllerAddress, ref errString);
+                this.ManageResult(error, errString, System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.STOP_Motion, Properties.Resources.Error_STOP_Motion);
+            }
+        }
+
+        public void MoveAbsolute(double targetPosition)
+        {
+            if (this.m_ConexInterface != null && IsOpened)
+            {
+                string errString = string.Empty;
+                int error = this.m_ConexInterface.PA_Set(this.m_controllerAddress, targetPosition, ref errString);
+                // PA and PR results are logged under the command name from the resources, not the
+                // method name.
+                this.ManageResult(error, errString, Properties.Resources.CMD_PA, Properties.Resources.Target_Move_Success, Properties.Resources.Error_Target_Move);
+            }
+        }
+
+        /// <summary>
+        /// Incremental move
+        /// </summary>
+        public void MoveRelative(double step)
+        {
+            if (this.m_ConexInterface != null && IsOpened)
+            {
+                string errString = string.Empty;
+                int error = this.m_ConexInterface.PR_Set(this.m_controllerAddress, step, ref errString);
+                this.ManageResult(error, errString, Properties.Resources.CMD_PR, Properties.Resources.Incremental_Move_Success, Properties.Resources.Error_Incremental_Move);
+            }
+        }
+
+        public void DownloadSmartStageParameters()
+        {
+            string errString = string.Empty;
+            int id = 2;
+            // Parameters are downloaded only from configuration state; the controller is not taken
+            // back out of it here.
+            if (this.GoToConfiguration())
+            {
+                int queryResult = this.m_ConexInterface.ZX_Set(this.m_controllerAddress, id, ref errString);
+
+                if (!IsQuerySuccess(queryResult))
+                {
+                    UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+                    return;
+                }
+                // Waits for the download to finish before the caller sends more commands.
+                System.Threading.Thread.Sleep(TIMEOUT_AFTER_DOWNLOAD);
+            }
+        }
+        
+        public double GetMaximumVelocity()
+        {
+            string errString;
+            double buffer = 0;
+            // Reading the maximum velocity goes through configuration, which can reset the
+            // controller, and leaves it again afterwards.
+            if (this.GoToConfiguration())
+            {
+                int queryResult = this.m_ConexInterface.VA_Get(this.m_controllerAddress, out buffer, out errString);
+                
+                if (!IsQuerySuccess(queryResult))
+                {
+                    UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+                }
+                else if (buffer != double.MinValue)
+                {
+                    this.m_maxVelocity = buffer;
+                }                    
+                this.ExitConfiguration();
+            }
+            // When configuration cannot be entered, the last stored maximum is returned, 0 if it
+            // was never read.
+            return this.m_maxVelocity;
+        }
+
+        public double GetVelocity()
+        {
+            string errString;           
+            double buffer;
+            int queryResult = this.m_ConexInterface.VA_Get(this.m_controllerAddress, out buffer, out errString);
+
+            if (!IsQuerySuccess(queryResult))
+            {                
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+            else if (buffer != double.MinValue)
+            {
+                this.m_currentVelocity = buffer;
+            }
+            // A failed query leaves the velocity unchanged and returns the last value.
+            return this.m_currentVelocity;
+        }
+        
+        public double GetAnalogInput()
+        {
+            string errString = default(string);            
+            double buffer = 0;
+            int queryResult = this.m_ConexInterface.RA(this.m_controllerAddress, ref buffer, ref errString);
+
+            if (!IsQuerySuccess(queryResult))
+            {
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+            else if (buffer != double.MinValue)
+            {
+                this.m_currentAnalogInput = buffer;
+            }
+            return this.m_currentAnalogInput;
+        }
+
+        public bool[] GetTTLOutputs()
+        {
+            string errString;            
+            int buffer;
+            int queryResult = this.m_ConexInterface.SB_Get(this.m_controllerAddress, out buffer, out errString);
+
+            if (!IsQuerySuccess(queryResult))
+            {
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+            else if (buffer != int.MinValue)
+            {
+                // The int reply is cast to byte, so only its low 8 bits are kept before splitting
+                // into output bits.
+                this.m_currentTTLOutputs = ConvertByteToBitArray((byte)buffer, MAX_TTL_OUTPUTS);
+            }
+            return this.m_currentTTLOutputs;
+        }
+
+        public bool[] GetTTLInputs()
+        {
+            string errString;            
+            int buffer;
+
+            int queryResult = this.m_ConexInterface.RB(this.m_controllerAddress, out buffer, out errString);
+
+            if (!IsQuerySuccess(queryResult))
+            {
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+            else if (buffer != int.MinValue)
+            {                
+                this.m_currentTTLInputs = ConvertByteToBitArray((byte)buffer, MAX_TTL_INPUTS);
+            }
+            return m_currentTTLInputs;
+        }
+
+        private bool[] ConvertByteToBitArray(byte value, int nbBits)
+        {
+            // The array always has 8 entries, but only the first nbBits are filled; higher bits of
+            // the byte are ignored and stay false.
+            bool[] ret = new bool[8];
+
+            int queue = value;
+            for (int i = 0; i < nbBits; ++i)
+            {
+                // Least significant bit first: a value of 5 with 4 bits gives {true, false, true,
+                // false}.
+                ret[i] = Convert.ToBoolean(queue % 2);
+                queue = queue / 2;
+            }
+            return ret;           
+        }
+
+        public int ConvertBitArrayToDecimal(bool[] value, int nbBits)
+        {
+            int retInt = 0;
+            for (int i = 0; i < nbBits; ++i)
+            {
+                // Inverse of ConvertByteToBitArray: {true, false, true, false} with 4 bits gives 1
+                // + 4 = 5. value must hold at least nbBits entries.
+                retInt += Convert.ToInt32(value[i]) * (int)Math.Pow(2, i);
+            }
+            return retInt;
+        }
+
+        public void SetVelocity(double vel)
+        {
+            string errString;
+            int queryResult = this.m_ConexInterface.VA_Set(this.m_controllerAddress, vel, out errString);
+            if (!IsQuerySuccess(queryResult))
+            {                
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+        }
+
+        public void SetTTLOutputs(int outputValue)
+        {
+            string errString;
+            int queryResult = this.m_ConexInterface.SB_Set(this.m_controllerAddress, outputValue, out errString);
+
+            if (!IsQuerySuccess(queryResult))
+            {
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+        }
+
+        public int SetControllerAddress(int newControllerAddress)
+        {
+            // -1 means the command was not sent because no connection is open.
+            int iRet = -1;
+            if (this.m_ConexInterface != null && IsOpened)
+            {
+                string errString = String.Empty;
+                iRet = this.m_ConexInterface.SA_Set(this.m_controllerAddress, newControllerAddress, ref errString);
+                if (!IsQuerySuccess(iRet))
+                {
+                    UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+                }
+                else
+                {
+                    // The stored address only changes when the controller accepts the command;
+                    // later commands go to the new address.
+                    this.m_controllerAddress = newControllerAddress;
+                }
+            }
+            return iRet;
+        }
+
+        public double GetLeftEndOfRun()
+        {
+            string errString;            
+            double buffer;
+            int queryResult = this.m_ConexInterface.SL_Get(this.m_controllerAddress, out buffer, out errString);
+            if (!IsQuerySuccess(queryResult))
+            {
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+            else if (buffer != double.MinValue)
+            {
+                // Limits are stored relative to ReferencePosition; with a raw limit of 25.0 and a
+                // reference of 10.0 the stored value is 15.0.
+                this.m_leftEndOfRun = buffer-m_referencePosition;
+            }
+            return this.m_leftEndOfRun;
+        }
+
+        public int GetControlLoopState()
+        {
+            string errString;
+            int buffer;
+            int result = this.m_ConexInterface.SC_Get(this.m_controllerAddress, out buffer, out errString);
+            if (!IsQuerySuccess(result))
+            {
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+            else
+            {
+               // The loop state is stored as returned, with no check for an invalid value.
+               m_controlLoopState = buffer;
+            }            
+            return m_controlLoopState;
+        }
+
+        public void SetLeftEndOfRun(double min)
+        {
+            string errString;
+            int queryResult = this.m_ConexInterface.SL_Set(this.m_controllerAddress, min, out errString);
+            if (!IsQuerySuccess(queryResult))
+            {
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+        }
+
+        public double GetRightEndOfRun()
+        {
+            string errString;            
+            double buffer;
+            int queryResult = this.m_ConexInterface.SR_Get(this.m_controllerAddress, out buffer, out errString);
+            if (!IsQuerySuccess(queryResult))
+            {
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+            else if (buffer != double.MinValue)
+            {
+                // Same offset as the left limit: a raw value of 50.0 with a reference of 10.0
+                // gives 40.0.
+                this.m_rightEndOfRun = buffer-m_referencePosition;
+            }            
+            return this.m_rightEndOfRun;
+        }
+
+        public void SetRightEndOfRun(double max)
+        {
+            string errString;
+            int queryResult = this.m_ConexInterface.SR_Set(this.m_controllerAddress, max, out errString);
+            if (!IsQuerySuccess(queryResult))
+            {
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+        }
+
+        public void SetControlLoopState(int state)
+        {
+            string errString;
+            int queryResult = this.m_ConexInterface.SC_Set(this.m_controllerAddress, state, out errString);
+            if (!IsQuerySuccess(queryResult))
+            {
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+        }
+
+        public void CheckSmartStageName(bool bEnabled)
+        {
+            string errString =string.Empty;
+            int id = 1;
+            if (bEnabled)
+            {
+                // The id sent is 3 when enabled and 1 otherwise.
+                id = 3;
+            }
+            int queryResult = this.m_ConexInterface.ZX_Set(this.m_controllerAddress, id, ref errString);
+
+            if (!IsQuerySuccess(queryResult))
+            {
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+        }
+
+        public int GetControllerStatus()
+        {
+            string errErrString, controllerState, errString;            
+            int queryResult = this.m_ConexInterface.TS(this.m_controllerAddress, out errErrString, out controllerState, out errString);
+
+            if (!IsQuerySuccess(queryResult))
+            {                    
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+            else
+            {
+                // The error string is cleared when the reply carries none, so a cleared controller
+                // error is reported as a change by UpdateControllerState.
+                if (!string.IsNullOrEmpty(errErrString))
+                {
+                    this.m_currentControllerError = errErrString;
+                }
+                else
+                {
+                    this.m_currentControllerError = string.Empty;
+                }
+
+                // An empty state string leaves m_controllerState unchanged, so the last known
+                // state is kept rather than reset to 0.
+                if (!string.IsNullOrEmpty(controllerState))
+                {
+                    // The state arrives as a hex code and is parsed base 16, so "28" becomes 40
+                    // and "1E" becomes 30; this is why the ControllerStateXX constants hold the
+                    // decimal value of their hex name.
+                    this.m_controllerState = Convert.ToInt32(controllerState, 16);
+                }                
+            }            
+            return this.m_controllerState;
+        }
+
+        /// <summary>
+        /// Get Current Position 
+        /// </summary>
+        public double GetCurrentPosition()
+        {
+            string errString;            
+            double buffer;
+            int queryResult = m_ConexInterface.TP(this.m_controllerAddress, out buffer, out errString);
+            if (!IsQuerySuccess(queryResult))
+            {
+                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
+            }
+            else if (buffer != double.MinValue)
+            {
+                // Position is reported relative to ReferencePosition; a raw 12.5 with a reference
+                // of 2.5 reads 10.0. MoveAbsolute sends its target unshifted.
+                this.m_currentPosition = buffer-m_referencePosition;
+            }
+            return this.m_currentPosition;
+        }
+        
+        public bool SetParam(string command, string strNewValue)
+        {
+            NumberFormatInfo currentFormat = CultureInfo.CurrentCulture.NumberFormat;
+            // The user value is parsed with the current culture, then written with the invariant
+            // culture, so a comma decimal separator still reaches the controller as a dot.
+            double newValue = Convert.ToDouble(strNewValue, currentFormat);
+
+            StringBuilder cmd = new StringBuilder();
+            // The command text is the address, then the command code, then the value, for example
+            // address 1, code "VA" and value 2.5 give "1VA2.5".
+            cmd.AppendFormat(CultureInfo.InvariantCulture.NumberFormat, "{0}{1}{2}", m_controllerAddress.ToString(), command, newValue);
+            string errString = String.Empty;
+
+            int iRet = this.WriteCommand(cmd.ToString(), ref errString);
+            this.ManageResult(iRet, errString, cmd.ToString(), Properties.Resources.Configuration, Properties.Resources.Error_In_Command);
+            // Success depends on the controller error query after the write, not on the write
+            // result alone.
+            return this.CheckErrorInCommand(string.Empty, string.Empty, string.Empty, command);
+        }
+
+        public bool GetParam(string command, out string strCurrentValue)
+        {
+            strCurrentValue = "";
+            string errString = String.Empty;
+            string cmd = m_controllerAddress.ToString() + command;
+            string res = cmd + "?";
+            int iRet = this.WriteCommand(res, ref errString);
+            if (iRet == 0 && errString.Length > 0)
+            {
+                // The value starts after the last character of the command code in the reply; for
+                // "1VA" the text after the first 'A' is parsed. If that character is absent,
+                // IndexOf returns -1 and the whole reply is parsed.
+                int index = errString.IndexOf(cmd[cmd.Length-1]);
+                errString = errString.Substring(index + 1, errString.Length - index - 1);
+                // The reply is parsed with the invariant culture and shown again with the current
+                // culture and NbDigits precision.
+                double dParam = double.Parse(errString, NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
+                strCurrentValue = dParam.ToString(m_strPrecisionFormat, CultureInfo.CurrentCulture.NumberFormat);                
+            }
+            // The reply text after parsing, not the raw reply, goes to the log.
+            this.ManageResult(iRet, errString, res, Properties.Resources.Configuration, Properties.Resources.Error_In_Command);
+            return this.IsQuerySuccess(iRet);
+        }
+        
+        public string ExecuteGetErrorCommand()
+        {
+            string errString = default(string);            
+            try
+            {
+                string response = string.Empty;
+                if (this.m_ConexInterface != null && this.m_formInterface != null)
+                {
+                    int queryResult = this.m_ConexInterface.TE(this.m_controllerAddress, ref response, ref errString);
+                    if (this.IsQuerySuccess(queryResult))
+                    {
+                        string strError = string.Empty;
+                        // A reply containing '@' is taken as "no error" and gives an empty string,
+                        // which CheckErrorInCommand reads as success.
+                        if (!response.Contains("@"))
+                        {
+                            strError = response;
+                        }
+                        return strError;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {                
+                this.m_formInterface.InsertTextInStatusListBox(System.Reflection.MethodBase.GetCurrentMethod().Name + " " + ex.Message);
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// Check device state
+        /// </summary>
+        public int checkState()
+        {
+            // Returns 0 while moving and 1 otherwise.
+            return IsMoving() ? 0 : 1;
+        }
+        
+        /// <summary>
+        /// return true if the current state = Not referenced
+        /// </summary>
+        public bool IsNotReferenced()
+        {            
+            // These are the decimal values of the hex states 0A to 11, the same as
+            // ControllerState0A to ControllerState11.
+            if ((m_controllerState == 10)    //Not referenced from reset state
+                || (m_controllerState == 11) //Not referenced from homing state
+                || (m_controllerState == 12) //Not referenced from configuration state
+                || (m_controllerState == 13) //Not referenced from disable state
+                || (m_controllerState == 14) //Not referenced from ready state
+                || (m_controllerState == 15) //Not referenced from moving state
+                || (m_controllerState == 16) //Not referenced from error state
+                || (m_controllerState == 17)) //Not referenced from jogging state
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// return true if the current state = Configuration
+        /// </summary>
+        public bool IsInConfiguration()
+        {
+            if (m_controllerState == ControllerState14)
+            {
+                return true;
+            }
+            return false;
+        }
+        
+        /// <summary>
+        /// return true if the current state = Homing
+        /// </summary>
+        public bool IsHoming()
+        {
+            // States 1E and 1F, homing started over the serial line or by SMC-RC.
+            if ((m_controllerState == ControllerState1E) || (m_controllerState == ControllerState1F))
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// return true if the current state = Moving
+        /// </summary>
+        public bool IsMoving()
+        {
+            if (m_controllerState == ControllerState28)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// return true if the current state = Tracking mode
+        /// </summary>
+        public bool IsTracking()
+        {
+            if ((m_controllerState == ControllerState46)
+                || (m_controllerState == ControllerState47))
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// return true if the current state = Ready (Homing, Moving or Ready)
+        /// </summary>
+        public bool IsReady()
+        {
+            if ((m_controllerState == ControllerState32)  //Ready state from homing
+            || (m_controllerState == ControllerState33)  //Ready state from moving
+            || (m_controllerState == ControllerState34)  //Ready state from disable
+            || (m_controllerState == ControllerState35)) //Ready state from tracking
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// return true if the current state = Ready T (Ready, Tracking or Disable)
+        /// </summary>
+        public bool IsReadyT()
+        {
+            if ((m_controllerState == ControllerState36)  //Ready T state from ready
+            || (m_controllerState == ControllerState37)  //Ready T from tracking
+            || (m_controllerState == ControllerState38)) //Ready T from disable
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// return true if the current state = Jogging
+        /// </summary>
+        public bool IsJogging()
+        {
+            // Uses the same two states as IsTracking, so the two methods always give the same
+            // result.
+            if ((m_controllerState == ControllerState46)
+            || (m_controllerState == ControllerState47))
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// return true if the current state = disable
+        /// </summary>
+        public bool IsDisabled()
+        {
+            // States 3C and 3D; disable from tracking or from Ready T is reported by IsDisabledT.
+            if ((m_controllerState == ControllerState3C)
+            || (m_controllerState == ControllerState3D))
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// return true if the current state = disable (from ReadyT)
+        /// </summary>
+        public bool IsDisabledT()
+        {
+            if ((m_controllerState == ControllerState3E)
+            || (m_controllerState == ControllerState3F))
+            {
+                return true;
+            }
+            return false;
+        }
+        #endregion
+
+        #region Communication interface
+        /// <summary>
+        /// Lock Instrument
+        /// </summary>
+        public bool LockInstrument()
+        {
+            // Locking is not used with this controller; the call always succeeds.
+            return true;
+        }
+
+        /// <summary>
+        /// Unlock Instrument
+        /// </summary>
+        public void UnlockInstrument()
+        {
+        }
+        
+        /// <summary>
+        /// Get controller information
+        /// </summary>
+        /// <param name="axis">Axis number (from 1 to 4)</param>
+        /// <param name="modelNumber">model number returned by controller</param>
+        /// <param name="serialNumber">serial number returned by controller</param>
+        /// <param name="errString">error message</param>
+        public int GetAxisInformations(int axis, out string modelNumber, out string serialNumber, out string errString)
+        {
+            // The serial number is never filled and always comes back empty.
+            serialNumber = string.Empty;
+            // The axis argument is used as the controller address for this query.
+            int result = this.m_ConexInterface.ID_Get(axis, out modelNumber, out errString);
+            if (!IsQuerySuccess(result))
+            {                
+                string strErrMsg = string.Format("{0} {1} => {2}", System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);                
+                this.m_formInterface.ConexLog.Error(this.m_formInterface.LogSource, strErrMsg);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Connect SMC100
+        /// </summary>
+        public bool Connect()
+        {
+            bool bRetCode = false;
+            this.m_CommunicationIsStopped = true;
+
+            if (this.m_ConexInterface != null)
+            {
+                // Zero from OpenInstrument means the port is open; then the version is read to
+                // check that the device replies and is the expected type.
+                int error = this.m_ConexInterface.OpenInstrument(this.InstrumentKey);
+
+                if (error == 0)
+                {
+                    string errString = String.Empty;
+                    string response = string.Empty;
+
+                    int err = this.m_ConexInterface.VE(this.m_controllerAddress, ref response, ref errString);
+
+                    if (!IsQuerySuccess(err))
+                    {                        
+                        this.m_formInterface.InsertTextInStatusListBox(Properties.Resources.Communication_Initialization_Fail);
+                        this.Disconnect();                        
+                    }
+                    else
+                    {
+                        this.m_controllerVersion = response;
+                        // A device that answers but does not report the expected instrument type
+                        // is rejected, though the port stays open.
+                        if (response.Contains(Properties.Resources.InstrumentType))
+                        {
+                            bRetCode = true; // Success Connection
+                        }
+                        else
+                        {
+                            bRetCode = false;
+                            this.m_formInterface.InsertTextInStatusListBox(string.Format("({0}) {1}", response, Properties.Resources.Error_Invalid_Device));
+                        }
+                    }
+                }
+            }
+            // Connection status, state and position are pushed to the form whether or not the
+            // connection succeeded, so the screen matches the result.
+            this.m_CommunicationIsStopped = !bRetCode;
+            this.UpdateConnectionStatus();
+            this.UpdateControllerState();
+            this.UpdateCurrentPosition();
+            return bRetCode;          
+        }
+
+        /// <summary>
+        /// Disconnect SMC100
+        /// </summary>
+        public void Disconnect()
+        {
+            if(this.m_ConexInterface != null)
+            {
+                this.m_ConexInterface.CloseInstrument();
+            }
+            this.m_CommunicationIsStopped = true;
+			this.m_formInterface.InsertTextInStatusListBox(Properties.Resources.CommunicationIsStopped);
+            // State and position are queried after the port is closed, so these calls fail and are
+            // only logged.
+            this.UpdateControllerState();
+            this.UpdateCurrentPosition();
+            this.UpdateConnectionStatus();
+        }
+
+        /// <summary>
+        /// returns true if the SMC controller is opened
+        /// </summary>
+        public bool IsOpened
+        {
+            get
+            {
+                return !m_CommunicationIsStopped;
+            }
+        }
+
+        /// <summary>
+        /// returns true if the controller version is a CC version
+        /// </summary>
+        public bool IsCCVersion
+        {
+            get
+            {
+                // The check is a plain substring test on the version text.
+                return !string.IsNullOrEmpty(m_controllerVersion) && m_controllerVersion.Contains("CC");
+            }
+        }
+
+        /// <summary>
+        /// returns true if the controller version is a PP version
+        /// </summary>
+        public bool IsPPVersion
+        {
+            get
+            {
+                return !string.IsNullOrEmpty(m_controllerVersion) && m_controllerVersion.Contains("PP");
+            }
+        }
+        #endregion
+        
+        #region Error and status utility methods
+        /// <summary>
+        /// errMsg is not used; the error text is built from the controller's error reply.
+        /// </summary>
+        public bool CheckErrorInCommand(string errMsg, string successMsg, string statusMsg, string command)
+        {
+            string errString = this.ExecuteGetErrorCommand();
+
+            if (errString != string.Empty)
+            {
+                string formLogString = string.Format("{0} {1}: {2}", Properties.Resources.Error_In_Command, command, errString);
+                this.SaveErrorMessage(formLogString, false);
+                return false;
+            }
+
+            if (successMsg != string.Empty)
+            {
+                this.SaveInfoMessage(successMsg);
+            }
+
+            if (statusMsg != string.Empty)
+            {
+                this.m_formInterface.StatusBarText = statusMsg; 
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// On failure only the error is logged; on success an info line "command: message" is
+        /// written.
+        /// </summary>
+        private void ManageResult(int queryResult, string errString, string command, string successMessage, string errorMessage)
+        {
+            if (!IsQuerySuccess(queryResult))
+            {
+                this.UpdateErrorMessage(command, errorMessage, errString);
+                return;
+            }            
+            this.SaveInfoMessage(string.Format("{0}: {1}", command, successMessage));
+        }
+        
+        private bool IsQuerySuccess(int queryResult)
+        {
+            if (queryResult == 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        // Write error message with method name and Conex error string in log
+        private void UpdateErrorMessage(string strCurrentMethodName, string strErrorMessage, string strErrorStringReturnedByCommand)
+        {
+            string strErrMsg = string.Format("{0}: {1} ({2})", strCurrentMethodName, strErrorMessage, strErrorStringReturnedByCommand);
+            this.SaveErrorMessage(strErrMsg, false);
+        }
+
+        // Write error message in log
+        private void SaveErrorMessage(string strMessage, bool bDisplayMessage)
+        {
+            // Without a form interface the error is dropped without a trace.
+            if (this.m_formInterface != null)
+            {
+                this.m_formInterface.ConexLog.Error(this.m_formInterface.LogSource, strMessage);
+                if (bDisplayMessage)
+                {
+                    this.m_formInterface.InsertTextInStatusListBox(strMessage);
+                }
+            }
+        }
+
+        // Write info message in log
+        private void SaveInfoMessage(string strMessage)
+        {            
+            // No null check on the form interface, unlike SaveErrorMessage.
+            this.m_formInterface.ConexLog.Info(this.m_formInterface.LogSource, strMessage);
+        }
+        #endregion
+    }
+}
