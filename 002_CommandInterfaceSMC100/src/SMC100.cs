@@ -3416,14 +3416,12 @@ namespace CommandInterfaceSMC100
                     {
                         m_logData.Trace(m_logSource, string.Format("{0} {1} => {2} {3}", m_getResourceCmdStr, command, m_getResourceResponseStr, response));
                     }
-                    // The value starts after the first occurrence of the command's last character
-                    // in the reply. For example, command "1AC" and reply "1AC2.5" find 'C' at
-                    // index 2, leaving "2.5". Only the last character is searched, so the address
-                    // digits in front do not affect the result.
-                    int iIndex = response.IndexOf(command[command.Length - 1]);
-                    // If that character is missing, IndexOf returns -1 and the whole reply is
-                    // kept. Callers avoid this because checkReturnCodeAndResponse has already
-                    // required the reply to contain the command.
+                    // The value starts right after the echoed command in the reply. For example,
+                    // command "1AC" and reply "1AC2.5" leave "2.5", and command "1MM" and reply
+                    // "1MM1" leave "1".
+                    int iIndex = response.IndexOf(command) + command.Length - 1;
+                    // The command is always found, because checkReturnCodeAndResponse has already
+                    // required the reply to contain it.
                     response = response.Substring(iIndex + 1, response.Length - iIndex - 1);
                     // Only leading blanks are removed. Trailing ones were already removed by the
                     // callers' Trim.
@@ -3459,7 +3457,7 @@ namespace CommandInterfaceSMC100
                     }
                     // This uses the same split as decodeStringFromResponse. For example, "1PA"
                     // with reply "1PA10.25" gives "10.25".
-                    int iIndex = response.IndexOf(command[command.Length - 1]);
+                    int iIndex = response.IndexOf(command) + command.Length - 1;
                     response = response.Substring(iIndex + 1, response.Length - iIndex - 1);
                     // The invariant culture means '.' is always the decimal separator, whatever
                     // the PC's regional settings. NumberStyles.Any also accepts signs, exponents,
