@@ -8,6 +8,8 @@ using NUnit.Framework;
 
 namespace Tests
 {
+    using SMC100 = CommandInterfaceSMC100.SMC100;
+
     /// <summary>
     /// Drives SMC100 against the first instrument listed: by default a CC controller type with
     /// controllers at addresses 1 and 2.

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Pelrevan.SMC100.AppletFormInterface;
 using Pelrevan.SMC100.AppletFormHandler;
 using CommandInterfaceSMC100;
+using Properties = Pelrevan.SMC100.StandAlone.Properties;
 using System.Text;
 using System.Globalization;
 
@@ -14,7 +15,7 @@ namespace Pelrevan.SMC100
     /// I/O are refreshed by a polling thread and pushed to the form through events; commands are
     /// sent from the caller's thread without locking.
     /// </summary>
-    public class DeviceInterface : IAxisDeviceInterface, ICyclicMotionDeviceInterface, IErrorManagerDeviceInterface, IMoveableDeviceInterface
+    public partial class DeviceInterface : IAxisDeviceInterface, ICyclicMotionDeviceInterface, IErrorManagerDeviceInterface, IMoveableDeviceInterface
     {
         #region Definitions
         public enum m_progressCode : int
@@ -130,9 +131,6 @@ namespace Pelrevan.SMC100
 
         // Conex communication interface
         private CommandInterfaceSMC100.SMC100 m_ConexInterface;
-
-        // Communication flag
-        public bool m_CommunicationIsStopped;
 
         // Controller attributes
         private int    m_controllerAddress = 1;     // 1 by default
@@ -530,30 +528,6 @@ namespace Pelrevan.SMC100
         public void ClearDeviceBuffer()
         {
         }
-
-        /// <summary>
-        /// Applet is shutting down
-        /// </summary>
-        public void StopApplet()
-        {
-            try
-            {
-                // StopPolling checks the flag again, so this outer check only skips the call.
-                if (this.m_pollingFlag)
-                {
-                    StopPolling();
-                }
-
-                if (this.m_ConexInterface != null)
-                {
-                    this.m_ConexInterface.CloseInstrument();
-                }                
-            }
-            catch (Exception ex)
-            {
-                m_formInterface.ConexLog.Error(m_formInterface.LogSource, "Exception occured in StopApplet. Message = " + ex.Message);       
-            }
-        }
         #endregion
 
         #region Controller polling
@@ -858,69 +832,6 @@ namespace Pelrevan.SMC100
             return iRet;
         }
 
-        public bool GoToConfiguration()
-        {
-            bool bRetCode = true;
-            try
-            {
-                DialogResult ret = DialogResult.Yes;
-                string outputBuffer = string.Empty;
-                // Nothing is sent when the controller is already in configuration, and the call
-                // still returns true.
-                if (!IsInConfiguration())
-                {
-                    // A reset is sent first unless the controller is already in a not-referenced
-                    // state, which is the only state from which configuration is entered here.
-                    if (!this.IsNotReferenced())
-                    {
-                        this.m_ConexInterface.RS(this.m_controllerAddress, ref outputBuffer);
-                        // The controller needs time after a reset before it accepts the next
-                        // command; this blocks the calling thread for 5 s.
-                        Thread.Sleep(TIMEOUT_AFTER_RESET);
-                    }
-
-                    // ret is always Yes here, so the else branch never runs.
-                    if (ret == DialogResult.Yes)
-                    {
-                        this.m_ConexInterface.PW_Set(this.m_controllerAddress, 1, ref outputBuffer);
-                        // Wait after the configuration command before further commands are sent.
-                        System.Threading.Thread.Sleep(TIMEOUT_AFTER_CONFIG_COMMAND);
-                        bRetCode = true;
-                    }
-                    else
-                    {
-                        // Cancel modify configuration
-                        bRetCode = false;
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                // An exception is only logged; bRetCode stays true, so callers go on as if
-                // configuration had been entered.
-                SaveErrorMessage(string.Format("GoToConfiguration: {0}", ex.Message), false);
-            }
-
-            return bRetCode;
-        }
-
-        public void ExitConfiguration()
-        {
-            try
-            {
-                string outputBuffer = string.Empty;
-                if (IsInConfiguration())
-                {
-                    this.m_ConexInterface.PW_Set(this.m_controllerAddress, 0, ref outputBuffer);                   
-                    System.Threading.Thread.Sleep(TIMEOUT_AFTER_CONFIG_COMMAND);
-                }
-            }
-            catch (Exception ex)
-            {
-                SaveErrorMessage(string.Format("ExitConfiguration: {0}", ex.Message), false);
-            }
-        }
-
         /// <summary>
         /// Go to Disable state
         /// </summary>
@@ -938,159 +849,6 @@ namespace Pelrevan.SMC100
         {
             string outputBuffer;
             this.m_ConexInterface.MM_Set(this.m_controllerAddress, 1, out outputBuffer);
-        }
-
-        public string GetControllerVersion()
-        {
-            string ret = string.Empty;
-            try
-            {
-                string errString = string.Empty;
-                int error = m_ConexInterface.VE(m_controllerAddress, ref ret, ref errString);
-                if (!IsQuerySuccess(error))
-                {
-                    UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
-                }
-                else if (!string.IsNullOrEmpty(ret))
-                {
-                    this.m_controllerVersion = ret.Trim();
-                }
-            }
-            catch (Exception ex)
-            {
-                // Errors here are shown in a message box instead of the log, so on the polling
-                // thread this would block it.
-                MessageBox.Show("GetControllerVersion : " + ex.Message);               
-            }
-
-            return ret;           
-        }
-
-        public void HomeSearch()
-        {
-            // Motion commands are silently skipped while not connected.
-            if (this.m_ConexInterface != null && IsOpened)
-            {
-                string errString = string.Empty;
-                int error = this.m_ConexInterface.OR(this.m_controllerAddress, ref errString);
-                this.ManageResult(error, errString, System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Command_Execution_Sucessful, Properties.Resources.Error_In_Command);
-            }
-        }
-
-
-        public void StopMotion()
-        {
-            if (this.m_ConexInterface != null && IsOpened)
-            {
-                string errString = string.Empty;
-                int error = this.m_ConexInterface.ST(this.m_controllerAddress, ref errString);
-                this.ManageResult(error, errString, System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.STOP_Motion, Properties.Resources.Error_STOP_Motion);
-            }
-        }
-
-        public void MoveAbsolute(double targetPosition)
-        {
-            if (this.m_ConexInterface != null && IsOpened)
-            {
-                string errString = string.Empty;
-                int error = this.m_ConexInterface.PA_Set(this.m_controllerAddress, targetPosition, ref errString);
-                // PA and PR results are logged under the command name from the resources, not the
-                // method name.
-                this.ManageResult(error, errString, Properties.Resources.CMD_PA, Properties.Resources.Target_Move_Success, Properties.Resources.Error_Target_Move);
-            }
-        }
-
-        /// <summary>
-        /// Incremental move
-        /// </summary>
-        public void MoveRelative(double step)
-        {
-            if (this.m_ConexInterface != null && IsOpened)
-            {
-                string errString = string.Empty;
-                int error = this.m_ConexInterface.PR_Set(this.m_controllerAddress, step, ref errString);
-                this.ManageResult(error, errString, Properties.Resources.CMD_PR, Properties.Resources.Incremental_Move_Success, Properties.Resources.Error_Incremental_Move);
-            }
-        }
-
-        public void DownloadSmartStageParameters()
-        {
-            string errString = string.Empty;
-            int id = 2;
-            // Parameters are downloaded only from configuration state; the controller is not taken
-            // back out of it here.
-            if (this.GoToConfiguration())
-            {
-                int queryResult = this.m_ConexInterface.ZX_Set(this.m_controllerAddress, id, ref errString);
-
-                if (!IsQuerySuccess(queryResult))
-                {
-                    UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
-                    return;
-                }
-                // Waits for the download to finish before the caller sends more commands.
-                System.Threading.Thread.Sleep(TIMEOUT_AFTER_DOWNLOAD);
-            }
-        }
-        
-        public double GetMaximumVelocity()
-        {
-            string errString;
-            double buffer = 0;
-            // Reading the maximum velocity goes through configuration, which can reset the
-            // controller, and leaves it again afterwards.
-            if (this.GoToConfiguration())
-            {
-                int queryResult = this.m_ConexInterface.VA_Get(this.m_controllerAddress, out buffer, out errString);
-                
-                if (!IsQuerySuccess(queryResult))
-                {
-                    UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
-                }
-                else if (buffer != double.MinValue)
-                {
-                    this.m_maxVelocity = buffer;
-                }                    
-                this.ExitConfiguration();
-            }
-            // When configuration cannot be entered, the last stored maximum is returned, 0 if it
-            // was never read.
-            return this.m_maxVelocity;
-        }
-
-        public double GetVelocity()
-        {
-            string errString;           
-            double buffer;
-            int queryResult = this.m_ConexInterface.VA_Get(this.m_controllerAddress, out buffer, out errString);
-
-            if (!IsQuerySuccess(queryResult))
-            {                
-                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
-            }
-            else if (buffer != double.MinValue)
-            {
-                this.m_currentVelocity = buffer;
-            }
-            // A failed query leaves the velocity unchanged and returns the last value.
-            return this.m_currentVelocity;
-        }
-        
-        public double GetAnalogInput()
-        {
-            string errString = default(string);            
-            double buffer = 0;
-            int queryResult = this.m_ConexInterface.RA(this.m_controllerAddress, ref buffer, ref errString);
-
-            if (!IsQuerySuccess(queryResult))
-            {
-                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
-            }
-            else if (buffer != double.MinValue)
-            {
-                this.m_currentAnalogInput = buffer;
-            }
-            return this.m_currentAnalogInput;
         }
 
         public bool[] GetTTLOutputs()
@@ -1187,7 +945,7 @@ namespace Pelrevan.SMC100
             if (this.m_ConexInterface != null && IsOpened)
             {
                 string errString = String.Empty;
-                iRet = this.m_ConexInterface.SA_Set(this.m_controllerAddress, newControllerAddress, ref errString);
+                iRet = this.m_ConexInterface.SA_Set(this.m_controllerAddress, newControllerAddress, out errString);
                 if (!IsQuerySuccess(iRet))
                 {
                     UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
@@ -1200,24 +958,6 @@ namespace Pelrevan.SMC100
                 }
             }
             return iRet;
-        }
-
-        public double GetLeftEndOfRun()
-        {
-            string errString;            
-            double buffer;
-            int queryResult = this.m_ConexInterface.SL_Get(this.m_controllerAddress, out buffer, out errString);
-            if (!IsQuerySuccess(queryResult))
-            {
-                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
-            }
-            else if (buffer != double.MinValue)
-            {
-                // Limits are stored relative to ReferencePosition; with a raw limit of 25.0 and a
-                // reference of 10.0 the stored value is 15.0.
-                this.m_leftEndOfRun = buffer-m_referencePosition;
-            }
-            return this.m_leftEndOfRun;
         }
 
         public int GetControlLoopState()
@@ -1279,23 +1019,6 @@ namespace Pelrevan.SMC100
         {
             string errString;
             int queryResult = this.m_ConexInterface.SC_Set(this.m_controllerAddress, state, out errString);
-            if (!IsQuerySuccess(queryResult))
-            {
-                UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
-            }
-        }
-
-        public void CheckSmartStageName(bool bEnabled)
-        {
-            string errString =string.Empty;
-            int id = 1;
-            if (bEnabled)
-            {
-                // The id sent is 3 when enabled and 1 otherwise.
-                id = 3;
-            }
-            int queryResult = this.m_ConexInterface.ZX_Set(this.m_controllerAddress, id, ref errString);
-
             if (!IsQuerySuccess(queryResult))
             {
                 UpdateErrorMessage(System.Reflection.MethodBase.GetCurrentMethod().Name, Properties.Resources.Error_InCommandExecution, errString);
@@ -1402,188 +1125,6 @@ namespace Pelrevan.SMC100
             return this.IsQuerySuccess(iRet);
         }
         
-        public string ExecuteGetErrorCommand()
-        {
-            string errString = default(string);            
-            try
-            {
-                string response = string.Empty;
-                if (this.m_ConexInterface != null && this.m_formInterface != null)
-                {
-                    int queryResult = this.m_ConexInterface.TE(this.m_controllerAddress, ref response, ref errString);
-                    if (this.IsQuerySuccess(queryResult))
-                    {
-                        string strError = string.Empty;
-                        // A reply containing '@' is taken as "no error" and gives an empty string,
-                        // which CheckErrorInCommand reads as success.
-                        if (!response.Contains("@"))
-                        {
-                            strError = response;
-                        }
-                        return strError;
-                    }
-                }
-            }
-            catch (Exception ex)
-            {                
-                this.m_formInterface.InsertTextInStatusListBox(System.Reflection.MethodBase.GetCurrentMethod().Name + " " + ex.Message);
-            }
-            return string.Empty;
-        }
-
-        /// <summary>
-        /// Check device state
-        /// </summary>
-        public int checkState()
-        {
-            // Returns 0 while moving and 1 otherwise.
-            return IsMoving() ? 0 : 1;
-        }
-        
-        /// <summary>
-        /// return true if the current state = Not referenced
-        /// </summary>
-        public bool IsNotReferenced()
-        {            
-            // These are the decimal values of the hex states 0A to 11, the same as
-            // ControllerState0A to ControllerState11.
-            if ((m_controllerState == 10)    //Not referenced from reset state
-                || (m_controllerState == 11) //Not referenced from homing state
-                || (m_controllerState == 12) //Not referenced from configuration state
-                || (m_controllerState == 13) //Not referenced from disable state
-                || (m_controllerState == 14) //Not referenced from ready state
-                || (m_controllerState == 15) //Not referenced from moving state
-                || (m_controllerState == 16) //Not referenced from error state
-                || (m_controllerState == 17)) //Not referenced from jogging state
-            {
-                return true;
-            }
-            else
-            {
-                return false;
-            }
-        }
-
-        /// <summary>
-        /// return true if the current state = Configuration
-        /// </summary>
-        public bool IsInConfiguration()
-        {
-            if (m_controllerState == ControllerState14)
-            {
-                return true;
-            }
-            return false;
-        }
-        
-        /// <summary>
-        /// return true if the current state = Homing
-        /// </summary>
-        public bool IsHoming()
-        {
-            // States 1E and 1F, homing started over the serial line or by SMC-RC.
-            if ((m_controllerState == ControllerState1E) || (m_controllerState == ControllerState1F))
-            {
-                return true;
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// return true if the current state = Moving
-        /// </summary>
-        public bool IsMoving()
-        {
-            if (m_controllerState == ControllerState28)
-            {
-                return true;
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// return true if the current state = Tracking mode
-        /// </summary>
-        public bool IsTracking()
-        {
-            if ((m_controllerState == ControllerState46)
-                || (m_controllerState == ControllerState47))
-            {
-                return true;
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// return true if the current state = Ready (Homing, Moving or Ready)
-        /// </summary>
-        public bool IsReady()
-        {
-            if ((m_controllerState == ControllerState32)  //Ready state from homing
-            || (m_controllerState == ControllerState33)  //Ready state from moving
-            || (m_controllerState == ControllerState34)  //Ready state from disable
-            || (m_controllerState == ControllerState35)) //Ready state from tracking
-            {
-                return true;
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// return true if the current state = Ready T (Ready, Tracking or Disable)
-        /// </summary>
-        public bool IsReadyT()
-        {
-            if ((m_controllerState == ControllerState36)  //Ready T state from ready
-            || (m_controllerState == ControllerState37)  //Ready T from tracking
-            || (m_controllerState == ControllerState38)) //Ready T from disable
-            {
-                return true;
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// return true if the current state = Jogging
-        /// </summary>
-        public bool IsJogging()
-        {
-            // Uses the same two states as IsTracking, so the two methods always give the same
-            // result.
-            if ((m_controllerState == ControllerState46)
-            || (m_controllerState == ControllerState47))
-            {
-                return true;
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// return true if the current state = disable
-        /// </summary>
-        public bool IsDisabled()
-        {
-            // States 3C and 3D; disable from tracking or from Ready T is reported by IsDisabledT.
-            if ((m_controllerState == ControllerState3C)
-            || (m_controllerState == ControllerState3D))
-            {
-                return true;
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// return true if the current state = disable (from ReadyT)
-        /// </summary>
-        public bool IsDisabledT()
-        {
-            if ((m_controllerState == ControllerState3E)
-            || (m_controllerState == ControllerState3F))
-            {
-                return true;
-            }
-            return false;
-        }
         #endregion
 
         #region Communication interface
@@ -1643,7 +1184,7 @@ namespace Pelrevan.SMC100
                     string errString = String.Empty;
                     string response = string.Empty;
 
-                    int err = this.m_ConexInterface.VE(this.m_controllerAddress, ref response, ref errString);
+                    int err = this.m_ConexInterface.VE(this.m_controllerAddress, out response, out errString);
 
                     if (!IsQuerySuccess(err))
                     {                        

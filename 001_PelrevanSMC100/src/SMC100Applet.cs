@@ -1,6 +1,6 @@
 using System.Reflection;
 using Pelrevan.SMC100.Controls;
-using Pelrevan.SMC100.Properties;
+using Pelrevan.SMC100.StandAlone.Properties;
 using Pelrevan.SMC100.AppletToolBox;
 using Pelrevan.SMC100.AppletFormHandler;
 using Pelrevan.SMC100.AppletFormInterface;
@@ -18,7 +18,7 @@ namespace Pelrevan.SMC100
     /// <summary>
     /// SMC100 class for Conex Axis Command.
     /// </summary>
-    public class SMC100Applet : AppletBaseForm
+    public partial class SMC100Applet : AppletBaseForm
     {
         #region Constants definition
         /// <summary>
@@ -1264,9 +1264,9 @@ namespace Pelrevan.SMC100
                         m_ConexDevice.PollingInterval = (int)m_configManager.Config.InstrumentInformation.PollingInterval;
                         // A stored address from 0 to 31 is applied as is. Anything else falls back
                         // to 0, which counts as "no axis" everywhere else.
-                        if ((m_configManager.Config.SelectedAddress.ControllerAddress >= 0) && (m_configManager.Config.SelectedAddress.ControllerAddress <= NB_MAX_AXES))
+                        if ((int.Parse(m_configManager.Config.SelectedAddress.ControllerAddress) >= 0) && (int.Parse(m_configManager.Config.SelectedAddress.ControllerAddress) <= NB_MAX_AXES))
                         {
-                            m_ConexDevice.ControllerAddress = m_configManager.Config.SelectedAddress.ControllerAddress;
+                            m_ConexDevice.ControllerAddress = int.Parse(m_configManager.Config.SelectedAddress.ControllerAddress);
                         }
                         else
                         {
@@ -1335,9 +1335,9 @@ namespace Pelrevan.SMC100
                         this.m_ConexDevice.PollingInterval = (int)this.m_configManager.Config.InstrumentInformation.PollingInterval;
                     }
 
-                    if ((this.m_configManager.Config.SelectedAddress.ControllerAddress >= 0) && (this.m_configManager.Config.SelectedAddress.ControllerAddress <= NB_MAX_AXES))
+                    if ((int.Parse(this.m_configManager.Config.SelectedAddress.ControllerAddress) >= 0) && (int.Parse(this.m_configManager.Config.SelectedAddress.ControllerAddress) <= NB_MAX_AXES))
                     {
-                        this.m_ConexDevice.ControllerAddress = this.m_configManager.Config.SelectedAddress.ControllerAddress;
+                        this.m_ConexDevice.ControllerAddress = int.Parse(this.m_configManager.Config.SelectedAddress.ControllerAddress);
                     }
                     else
                     {
@@ -1731,7 +1731,7 @@ namespace Pelrevan.SMC100
                     }
                     dt.Rows.Add(Resources.Instrument_Key, this.m_ConexDevice.InstrumentKey.Trim());
                 }
-                dt.Rows.Add(Resources.Supported_Models, this.m_configManager.Config.Models.InstrumentType);
+                dt.Rows.Add(Resources.Supported_Models, this.m_configManager.Config.Models.InstrumentInfo.InstrumentType);
 
                 int AxisNumber = 1;
 

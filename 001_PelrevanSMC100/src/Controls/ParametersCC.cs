@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Pelrevan.SMC100.AppletToolBox;
+using Properties = Pelrevan.SMC100.StandAlone.Properties;
 
 namespace Pelrevan.SMC100.Controls
 {
@@ -96,37 +97,6 @@ namespace Pelrevan.SMC100.Controls
         }
 
         /// <summary>
-        /// Read all configuration parameters to display them in dialog
-        /// </summary>
-        /// <param name="parent">top parent UI object</param>
-        public void ReadConfigurationParameters(Control parent)
-        {
-            try
-            {
-                if (m_Device != null)
-                {
-                    // The counter is shared by the read and set passes, so it must be cleared
-                    // before each pass.
-                    m_counterParameter = 0;
-
-                    this.progressBarParamCC.Value = 0;
-                    this.progressBarParamCC.Visible = true;
-
-                    m_formInterface.InsertTextInStatusListBox(m_Device.ShortName + ": " + Properties.Resources.ConfigurationReading);
-
-                    GetAllParameters(parent);
-
-                    m_formInterface.InsertTextInStatusListBox(m_Device.ShortName + ": " + Properties.Resources.Completed);
-                    // On an exception the bar stays visible, because this line is skipped.
-                    this.progressBarParamCC.Visible = false;
-                }
-            }
-            catch (Exception ex)
-            {
-                m_formInterface.ConexLog.Error(m_formInterface.LogSource, "Exception occured in ReadConfigurationParameters. Message = " + ex.Message);
-            }
-        }
-        /// <summary>
         /// Set all configuration parameters to controller
         /// </summary>
         /// <param name="parent">top parent UI object</param>
@@ -148,57 +118,6 @@ namespace Pelrevan.SMC100.Controls
             catch (Exception ex)
             {
                 m_formInterface.ConexLog.Error(m_formInterface.LogSource, "Exception occured in ReadConfigurationParameters. Message = " + ex.Message);
-            }
-        }
-
-        private void GetAllParameters(Control parent)
-        {
-            if (m_Device != null)
-            {
-                ParameterControl paramCtr;
-                string strValue;
-
-                // Walks the controls recursively, so parameter controls nested in containers are
-                // read too. Controls with an empty Command are skipped and do not advance the
-                // progress bar.
-                foreach (Control childControl in parent.Controls)
-                {
-                    if (childControl is ParameterControl)
-                    {
-                        paramCtr = childControl as ParameterControl;
-                        if (!String.IsNullOrEmpty(paramCtr.Command))
-                        {
-                            if (m_Device.GetParam(paramCtr.Command, out strValue))
-                            {
-                                paramCtr.CurrentValue = strValue;
-                            }
-                            else
-                            {
-                                paramCtr.CurrentValueUnknown();
-                            }
-                            // The bar Maximum is 21, and the value is set before the increment, so
-                            // the last of 21 parameters shows 20. More than 22 parameter controls
-                            // would make the value exceed Maximum and throw.
-                            this.progressBarParamCC.Value = m_counterParameter;
-                            m_counterParameter++;
-                            // Pumps messages so the bar repaints between blocking device reads.
-                            // Clicks can also be handled during this loop.
-                            Application.DoEvents();
-                        }
-                    }
-                    else if (childControl.Controls.Count > 0)
-                    {
-                        GetAllParameters(childControl);
-                    }
-                }
-
-                // Index 0 of comboBoxSC is "Opened", and a state of 1 shows as Opened. Any other
-                // value, including a failed read, shows as Closed.
-                int state = m_Device.GetControlLoopState();
-                if (state == 1)
-                    this.labelControlLoopState.Text = Properties.Resources.Opened;
-                else
-                    this.labelControlLoopState.Text = Properties.Resources.Closed;
             }
         }
 

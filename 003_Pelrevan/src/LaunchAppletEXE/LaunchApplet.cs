@@ -164,7 +164,7 @@ namespace LaunchAppletEXE
                 } //end of for
 
 
-                if ((DiscoveredInstrumentList.Items.Count > 0) && (checkedInstrumentCount == 0))
+                if (checkedInstrumentCount == 0)
                 {
                     // Please select an instrument
                     MessageBox.Show(Pelrevan.SMC100.StandAlone.Properties.Resources.Error_SelectInstrument, Pelrevan.SMC100.StandAlone.Properties.Resources.Title);
@@ -183,7 +183,7 @@ namespace LaunchAppletEXE
                         m_paramName[0] = "InstrumentKey";
                         m_paramValue[0] = CheckInstrumentList[0];
                         //Write in INI file the applet name and its corresponding SN.
-                        m_iniConfigFile.AddSection(SECTION_NAME).AddKey("CONEXLDS_InstrumentKey").Value = m_paramValue[0];
+                        m_iniConfigFile.AddSection(SECTION_NAME).AddKey(KEY1).Value = m_paramValue[0];
                         // The caption shown is the instrument key itself.
                         m_paramName[1] = "Caption";
                         m_paramValue[1] = m_paramValue[0];

@@ -23,6 +23,17 @@ namespace XSD {
         private PelrevanSMC100ConfigurationMemorizedPositions memorizedPositionsField;
         
         /// <remarks/>
+        public PelrevanSMC100ConfigurationLoggingConfiguration LoggingConfiguration {
+            get {
+                return this.loggingConfigurationField;
+            }
+            set {
+                this.loggingConfigurationField = value;
+                this.RaisePropertyChanged("LoggingConfiguration");
+            }
+        }
+        
+        /// <remarks/>
         public PelrevanSMC100ConfigurationInstrumentInformation InstrumentInformation {
             get {
                 return this.instrumentInformationField;
@@ -112,6 +123,32 @@ namespace XSD {
         }
         
         /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute("Pelrevan.SMC100.Log")]
+        public string LogFileName {
+            get {
+                return this.logFileNameField;
+            }
+            set {
+                this.logFileNameField = value;
+                this.RaisePropertyChanged("LogFileName");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute("\\\\Log")]
+        public string LogPath {
+            get {
+                return this.logPathField;
+            }
+            set {
+                this.logPathField = value;
+                this.RaisePropertyChanged("LogPath");
+            }
+        }
+        
+        /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute(DataType="hexBinary")]
         public byte[] Permission {
             get {
@@ -120,6 +157,19 @@ namespace XSD {
             set {
                 this.permissionField = value;
                 this.RaisePropertyChanged("Permission");
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.ComponentModel.DefaultValueAttribute(PelrevanSMC100ConfigurationLoggingConfigurationLevel.Trace)]
+        public PelrevanSMC100ConfigurationLoggingConfigurationLevel Level {
+            get {
+                return this.levelField;
+            }
+            set {
+                this.levelField = value;
+                this.RaisePropertyChanged("Level");
             }
         }
         
@@ -133,6 +183,22 @@ namespace XSD {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
         }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public enum PelrevanSMC100ConfigurationLoggingConfigurationLevel {
+        
+        /// <remarks/>
+        Error,
+        
+        /// <remarks/>
+        Info,
+        
+        /// <remarks/>
+        Trace,
     }
     
     /// <remarks/>
@@ -343,6 +409,16 @@ namespace XSD {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
         }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public enum PelrevanSMC100ConfigurationModelsInstrumentInfoCommunicationChannel {
+        
+        /// <remarks/>
+        RS232,
     }
     
     /// <remarks/>

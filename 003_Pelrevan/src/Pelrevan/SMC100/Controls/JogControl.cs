@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
-using Pelrevan.SMC100.CommandInterface;
+using CommandInterfaceSMC100;
 using Pelrevan.SMC100.AppletFormInterface;
 using Pelrevan.SMC100.AppletFormHandler;
 using Pelrevan.SMC100.AppletToolBox;
@@ -12,19 +12,11 @@ namespace Pelrevan.SMC100.Controls
     public partial class JogControl : UserControl
     {
         #region Variables
-        const String STR_FORMAT_DOUBLE = "F4";
         String m_instrumentStateVal = String.Empty;
         String m_strPrecisionFormat = "F6";
         String m_statusVal = String.Empty;
 
-        IAppletBaseForm m_formInterface = null;
         DeviceInterface m_Device = null;
-        EventHandler m_ButtonInitializeClick;
-
-        public IAppletBaseForm FormInterface
-        {
-            set { m_formInterface = value; }
-        }
 
         public DeviceInterface Device
         {
@@ -58,18 +50,6 @@ namespace Pelrevan.SMC100.Controls
                 }
             }
         }
-
-        public EventHandler ButtonInitializeClick
-        {
-            get { return m_ButtonInitializeClick; }
-        }
-
-        public event VoidHandler MemorizeCurrentPosition
-        {
-            add { m_memorizeCurrentPosition += value; }
-            remove { m_memorizeCurrentPosition -= value; }
-        }
-        private event VoidHandler m_memorizeCurrentPosition;
 
         public event ChangeButtonStateHandler ButtonStateChanged
         {
@@ -109,6 +89,11 @@ namespace Pelrevan.SMC100.Controls
         {
             get { return m_textBoxCurrentVelocity; }
         }
+
+        public Slide SlideCurrentPosition
+        {
+            get { return slideCurrentPosition; }
+        }
         #endregion
 
         public JogControl()
@@ -120,35 +105,6 @@ namespace Pelrevan.SMC100.Controls
             m_ButtonInitializeClick = buttonInitialize_Click;
         }
 
-        public void initializeInterface(DeviceInterface dev, bool bCommOK)
-        {
-            // Assigned before the null check so the old device's handlers are removed even when
-            // dev is null.
-            Device = dev;
-
-            if (dev == null || !dev.IsOpened || !bCommOK)
-            {
-                SetEnabled(false);
-                SetDefaultValues();
-                return;
-            }
-
-            SetEnabled(true);
-            
-            // The handlers ignore the axis, so int.MinValue only fills the parameter. These calls
-            // load the limits and velocity once, before any change events arrive.
-            Device_LimitChanged(int.MinValue, m_Device.GetLeftEndOfRun(), m_Device.GetRightEndOfRun());
-            Device_VelocityChanged(int.MinValue, m_Device.GetVelocity());
-
-          
-            // Only a non-negative digit count is used. For example, NbDigits 3 gives "F3".
-            // Otherwise the "F6" default is kept.
-            if (Device.NbDigits >= 0)
-            {
-                m_strPrecisionFormat = "F" + Device.NbDigits.ToString();
-            }
-        }
-
         public void SetDefaultValues()
         {
             ButtonInitialize.Text = "Initialize";
@@ -157,54 +113,6 @@ namespace Pelrevan.SMC100.Controls
             TextBoxPosition.Text = "0";
         }
 
-        public void SetEnabled(Boolean value)
-        {
-         
-            groupBoxInit.Enabled = value;
-            groupBoxCPosition.Enabled = value;         
-
-            ButtonInitialize.Enabled = value;
-            LedStatus.Enabled = value;
-
-            // Listeners are told the new enabled state straight away, because no state-change
-            // event may follow when communication is down.
-            if (m_eventChangeState != null)
-            {
-                m_eventChangeState(ButtonInitialize.Text, ButtonInitialize.Enabled);
-            }
-            if (m_eventChangeLedState != null)
-            {
-                m_eventChangeLedState(LedStatus.OnColor, LedStatus.OffColor, LedStatus.BlinkMode, LedStatus.BlinkInterval, LedStatus.Enabled, m_instrumentStateVal);
-            }
-        }
-
-
-        private void btLeft_MouseDown(object sender, MouseEventArgs e)
-        {
-            // Holding a jog button sends an absolute move to that end of travel, and releasing it
-            // stops the motion. The opposite button is disabled so the two cannot both be pressed.
-            m_Device.MoveAbsolute(m_Device.LeftEndOfRun);
-            btRight.Enabled = false;
-        }
-
-        private void btRight_MouseDown(object sender, MouseEventArgs e)
-        {
-            m_Device.MoveAbsolute(m_Device.RightEndOfRun);
-            btLeft.Enabled = false;
-        }
-
-        private void btLeft_MouseUp(object sender, MouseEventArgs e)
-        {
-            m_Device.StopMotion();
-            btRight.Enabled = true;
-        }
-
-        private void btRight_MouseUp(object sender, MouseEventArgs e)
-        {
-            m_Device.StopMotion();
-            btLeft.Enabled = true;
-        }
-      
         void Device_PositionChanged(int axis, double newPosition, String strFormat)
         {
             slideCurrentPosition.Value = newPosition;           
@@ -215,19 +123,6 @@ namespace Pelrevan.SMC100.Controls
             // Shown with four decimals in the current culture. For example, 2.5 is shown as
             // "2.5000".
             m_textBoxCurrentVelocity.Text = newVelocity.ToString(STR_FORMAT_DOUBLE, System.Globalization.CultureInfo.CurrentCulture.NumberFormat);  
-        }
-
-        void Device_LimitChanged(int axis, double newLeftEndOfRun, double newRightEndOfRun)
-        {
-            // The limits are formatted in the current culture. For example, -12.5 and 12.5 become
-            // "-12.5; 12.5". The range is assigned only when it differs from the one already
-            // shown.
-            String str = String.Format("{0}; {1}", newLeftEndOfRun, newRightEndOfRun);
-
-            if (slideCurrentPosition.Range != Range.Parse(str))
-            {
-                slideCurrentPosition.Range = Range.Parse(str);
-            }           
         }
 
         /// <summary>
@@ -460,22 +355,6 @@ namespace Pelrevan.SMC100.Controls
                 m_Device.StartPolling();
             }
       
-        }
-
-        private void SetValues()
-        {
-            if (m_textBoxNewVelocity.Text.Trim() != String.Empty)
-            {
-                // This compares text, not numbers. The current velocity uses F4, so typing "2.5"
-                // against "2.5000" still sends the command.
-                if (m_textBoxNewVelocity.Text.Trim() != m_textBoxCurrentVelocity.Text.Trim())
-                {
-                    m_Device.SetVelocity(Convert.ToDouble(m_textBoxNewVelocity.Text.Trim()));
-                    // The input box is cleared only when the command succeeds. Clearing it raises
-                    // TextChanged, which disables Set again.
-                    if (m_Device.CheckErrorInCommand(Properties.Resources.Error_MaxRunLimit_Set, Properties.Resources.Velocity_Set_Success, Properties.Resources.SetValues, Properties.Resources.CMD_VA)) { m_textBoxNewVelocity.Text = String.Empty; }
-                }
-            }
         }
 
         private void GetValues()

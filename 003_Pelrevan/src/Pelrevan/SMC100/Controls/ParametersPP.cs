@@ -12,16 +12,9 @@ namespace Pelrevan.SMC100.Controls
     /// Panel of ParameterControl fields, each bound to one controller command through its Command
     /// property; reads fill them and writes send only edited values.
     /// </summary>
-    public class ParametersPP : UserControl
+    public partial class ParametersPP : UserControl
     {
         #region Members
-        private IAppletBaseForm m_formInterface;
-        private DeviceInterface m_Device;
-        /// <summary>
-        /// Six decimals until initializeInterface reads a non-negative NbDigits from an open
-        /// device.
-        /// </summary>
-        private string m_strPrecisionFormat = "F6";
         private IContainer components;
         private ParameterControl paramAC;
         private ParameterControl paramVA;
@@ -43,7 +36,6 @@ namespace Pelrevan.SMC100.Controls
         private CheckBox checkBoxZX3;
         private Label labelZX3;
         private Button buttonDownloadSmartStage;
-        private int m_counterParameter;
         #endregion
 
         #region != Properties
@@ -61,8 +53,6 @@ namespace Pelrevan.SMC100.Controls
         #endregion
 
         #region != Events
-        private event Pelrevan.SMC100.AppletFormHandler.ChangedAxisInformation m_AxisInformationChanged;
-
         public event Pelrevan.SMC100.AppletFormHandler.ChangedAxisInformation AxisInformationChanged
         {
             add
@@ -116,37 +106,6 @@ namespace Pelrevan.SMC100.Controls
         }
 
         /// <summary>
-        /// Download parameters from SmartStage
-        /// </summary>
-        public void DownloadSmartStageParameters(Control parent)
-        {
-            try
-            {
-                m_formInterface.InsertTextInStatusListBox(Resources.MessageDownloadSmartStage);
-                buttonDownloadSmartStage.Enabled = false;
-                ButtonSet.Enabled = false;
-
-                if (m_Device != null)
-                {
-                    m_Device.DownloadSmartStageParameters();
-                    // Re-read after the stage load so the panel shows what the controller now
-                    // holds, then tell listeners the axis information changed.
-                    ReadConfigurationParameters(this);
-                    if (m_AxisInformationChanged != null)
-                        m_AxisInformationChanged();
-                }
-
-                m_formInterface.InsertTextInStatusListBox(Resources.MessageDownloadDone);
-                buttonDownloadSmartStage.Enabled = true;
-                ButtonSet.Enabled = true;
-            }
-            catch (Exception ex)
-            {
-                m_formInterface.ConexLog.Error(m_formInterface.LogSource, "Exception occured in ReadConfigurationParameters. Message = " + ex.Message);
-            }
-        }
-
-        /// <summary>
         /// Read configuration parameters from SMC100 PP
         /// </summary>
         public void ReadConfigurationParameters(Control parent)
@@ -197,58 +156,6 @@ namespace Pelrevan.SMC100.Controls
             catch (Exception ex)
             {
                 m_formInterface.ConexLog.Error(m_formInterface.LogSource, "Exception occured in SetConfigurationParameters. Message = " + ex.Message);
-            }
-        }
-
-        /// <summary>
-        /// Read all parameters from SMC100
-        /// </summary>
-        private void GetAllParameters(Control parent)
-        {
-            if (m_Device != null)
-            {
-                // Walks nested containers in Controls collection order, so ParameterControls
-                // placed inside panels are found too; children of a ParameterControl are not
-                // searched.
-                foreach (Control ctrl in parent.Controls)
-                {
-                    if (ctrl is ParameterControl)
-                    {
-                        ParameterControl paramCtrl = ctrl as ParameterControl;
-                        // Controls with an empty Command are skipped and do not advance the
-                        // progress bar.
-                        if (!string.IsNullOrEmpty(paramCtrl.Command))
-                        {
-                            // Read parameter from SMC100..
-                            string response = string.Empty;
-
-                            if (m_Device.GetParam(paramCtrl.Command, out response))
-                            {
-                                paramCtrl.CurrentValue = response;
-                            }
-                            else
-                            {
-                                // Marks the value as unknown on a failed read, so an older value
-                                // is not left showing.
-                                paramCtrl.CurrentValueUnknown();
-                            }
-
-                            // Update progress bar..
-                            progressBarParamPP.Value = m_counterParameter;
-                            // Value is set before the increment, so 14 controls show 0 through 13
-                            // against Maximum 15; a 17th control would set Value to 16, and
-                            // ProgressBar throws ArgumentOutOfRangeException.
-                            m_counterParameter++;
-                            // Lets the progress bar repaint between device round-trips; it also
-                            // dispatches any pending input events.
-                            Application.DoEvents();
-                        }
-                    }
-                    else if (ctrl.Controls.Count > 0)
-                    {
-                        GetAllParameters(ctrl);
-                    }
-                }
             }
         }
 
@@ -312,15 +219,6 @@ namespace Pelrevan.SMC100.Controls
         #endregion
 
         #region != Designer generated code
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             this.ButtonSet = new System.Windows.Forms.Button();

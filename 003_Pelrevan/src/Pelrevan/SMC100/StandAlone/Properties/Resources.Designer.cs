@@ -561,6 +561,15 @@ namespace Pelrevan.SMC100.StandAlone.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Error: The device is not a SMC100 controller.
+        /// </summary>
+        internal static string Error_Invalid_Device {
+            get {
+                return ResourceManager.GetString("Error_Invalid_Device", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Error: Load the configuration before executing a command..
         /// </summary>
         internal static string Error_Last_Cmd {
@@ -872,6 +881,15 @@ namespace Pelrevan.SMC100.StandAlone.Properties {
         internal static string Instrument_Key {
             get {
                 return ResourceManager.GetString("Instrument_Key", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SMC100.
+        /// </summary>
+        internal static string InstrumentType {
+            get {
+                return ResourceManager.GetString("InstrumentType", resourceCulture);
             }
         }
         
