@@ -1262,6 +1262,7 @@ namespace Pelrevan.SMC100
                     if (m_ConexDevice != null)
                     {
                         m_ConexDevice.PollingInterval = (int)m_configManager.Config.InstrumentInformation.PollingInterval;
+                        m_ConexDevice.NbDigits = m_configManager.Config.InstrumentInformation.NbDigits;
                         // A stored address from 0 to 31 is applied as is. Anything else falls back
                         // to 0, which counts as "no axis" everywhere else.
                         if ((int.Parse(m_configManager.Config.SelectedAddress.ControllerAddress) >= 0) && (int.Parse(m_configManager.Config.SelectedAddress.ControllerAddress) <= NB_MAX_AXES))
@@ -1316,6 +1317,7 @@ namespace Pelrevan.SMC100
                 // The grid is saved first, and then the logging level, buffer depth, stored
                 // positions, polling interval and address are reapplied from the saved values.
                 m_xmlGridsetup.BtnSave_Click();
+                m_configManager.loadConfiguration(m_configurationXMLFullPath);
                 LogManager.Instance.SetBaseProperty(this.ConexLog, "loggingLevel", ((int)this.m_configManager.Config.LoggingConfiguration.Level).ToString());
                 labelStatusBar.Text = Resources.Config_Save;
                 this.ConexLog.Info(this.LogSource, Resources.Config_Save + Resources.Load_Config);
@@ -1346,7 +1348,7 @@ namespace Pelrevan.SMC100
 
                     SaveControllerAddressInConfiguration(this.m_ConexDevice.ControllerAddress);
 
-                    this.axisComboBox.SelectedAxesString = this.m_ConexDevice.ControllerAddress.ToString();
+                    this.axisComboBox.SelectedAxisAddress = this.m_ConexDevice.ControllerAddress;
                     this.selectedAxisComboBox.SelectedAxesString = this.axisComboBox.SelectedAxesString;
                 }
             }

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 // set of attributes. Change these attribute values to modify the information
 // associated with an assembly.
 [assembly: AssemblyTitle("SMC100.exe")]
-[assembly: AssemblyDescription("")]
+[assembly: AssemblyDescription("Pelrevan SMC100 Stand alone Application")]
 [assembly: AssemblyConfigurationAttribute("")]
 [assembly: AssemblyCompanyAttribute("Pelrevan pelrevan.example")]
 [assembly: AssemblyProduct("Pelrevan.SMC100")]
