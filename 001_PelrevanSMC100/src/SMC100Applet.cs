@@ -1361,11 +1361,12 @@ namespace Pelrevan.SMC100
         /// </summary>
         private void SaveInConfiguration()
         {
-            // Positions are written into the grid document before the address. Both go into the
-            // in-memory XML that the grid owns.
+            // Positions are written into the grid document before the address, and the grid then
+            // writes the document to the configuration file.
             saveAllMemorizedPositions();
 
             SaveControllerAddressInConfiguration(m_ConexDevice.ControllerAddress);
+            m_xmlGridsetup.BtnSave_Click();
         }
 
         /// <summary>

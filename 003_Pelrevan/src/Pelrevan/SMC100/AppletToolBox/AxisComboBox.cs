@@ -43,10 +43,12 @@ namespace Pelrevan.SMC100.AppletToolBox
                 {
                 m_device = dev;
 
+                // Only the address of the first listed item (the configured one, set through
+                // SelectedAxesString) is queried, or address 1 when the list is empty. Setting
+                // SelectedIndex afterwards raises SelectedAxisChanged.
+                int address = (Items.Count > 0) ? Convert.ToInt32(GetItemText(Items[0]).Split(':')[0]) : 1;
                 Reseted ();
-                // Only address 1 is queried. Setting SelectedIndex afterwards raises
-                // SelectedAxisChanged.
-                FillItem ( 1 );
+                FillItem ( address );
                 if (Items.Count > 0)
                     {
                     SelectedIndex = 0;
@@ -100,10 +102,10 @@ namespace Pelrevan.SMC100.AppletToolBox
                 {
                 string strDescription = String.Empty;
 
-                // This is the whole item text, address prefix included.
+                // This is the item text after the "address: " prefix.
                 if (m_currentIndex != -1)
                     {
-                    strDescription = GetItemText( Items[m_currentIndex] );
+                    strDescription = GetAxisDescription( GetItemText( Items[m_currentIndex] ) ).TrimStart();
                     }
 
                 return strDescription;
@@ -181,11 +183,11 @@ namespace Pelrevan.SMC100.AppletToolBox
         /// </summary>
         protected override void OnSelectedIndexChanged(EventArgs e)
             {
-            base.OnSelectedIndexChanged(e);
-
-            // The index is synced before the event is raised, so handlers that read
+            // The index is synced before the events are raised, so handlers that read
             // SelectedAxisAddress see the new item. It becomes -1 when nothing is selected.
             m_currentIndex = SelectedIndex;
+
+            base.OnSelectedIndexChanged(e);
 
             if (m_selectedAxisChanged != null)
                 {
