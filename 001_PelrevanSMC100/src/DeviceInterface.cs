@@ -509,9 +509,9 @@ namespace Pelrevan.SMC100
                         // Thread.Abort raises ThreadAbortException in the loop; the inner handler
                         // logs it and clears the flags, then the outer loop exits.
                         m_threadPolling.Abort();
-                        // Loops only while the state is exactly Running; a background thread also
-                        // carries the Background flag, so this wait ends at once.
-                        while (m_threadPolling.ThreadState == ThreadState.Running)
+                        // Waits until the thread has ended, so that its handler has cleared the
+                        // flags before polling can be started again.
+                        while (m_threadPolling.IsAlive)
                         {
                             Thread.Sleep(50);
                         }

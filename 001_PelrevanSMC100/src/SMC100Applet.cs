@@ -466,6 +466,7 @@ namespace Pelrevan.SMC100
                 this.tabControl.SelectedTab = this.tabPageMain;
                 m_ConexDevice.UpdateLimits();
                 m_ConexDevice.UpdateVelocity();
+                updateMemorizedPositions();
             }
 
             // Remembered so that the Parameters page can return to this tab when the user declines
@@ -1361,11 +1362,12 @@ namespace Pelrevan.SMC100
         /// </summary>
         private void SaveInConfiguration()
         {
-            // Positions are written into the grid document before the address. Both go into the
-            // in-memory XML that the grid owns.
+            // Positions are written into the grid document before the address, and the document
+            // is then saved to the configuration file.
             saveAllMemorizedPositions();
 
             SaveControllerAddressInConfiguration(m_ConexDevice.ControllerAddress);
+            m_xmlGridsetup.BtnSave_Click();
         }
 
         /// <summary>
