@@ -466,6 +466,7 @@ namespace Pelrevan.SMC100
                 this.tabControl.SelectedTab = this.tabPageMain;
                 m_ConexDevice.UpdateLimits();
                 m_ConexDevice.UpdateVelocity();
+                updateMemorizedPositions();
             }
 
             // Remembered so that the Parameters page can return to this tab when the user declines
