@@ -1029,9 +1029,9 @@ namespace Pelrevan.SMC100
                     else
                     {
                         // If configuration mode cannot be entered, a message is shown and the
-                        // previous tab is restored.
+                        // previous tab is restored once this selection has ended.
                         showMessageParametersPage(Resources.MessageConfigurationMode);
-                        tabControl.SelectedTab = m_lastTabPage;
+                        BeginInvoke((MethodInvoker)delegate { tabControl.SelectedTab = m_lastTabPage; });
                         tabControl.Update();
                     }
 
@@ -1041,8 +1041,8 @@ namespace Pelrevan.SMC100
                     // Save Parameters
                     hideMessage();
                     // If the user declines, the previous tab is restored without entering
-                    // configuration mode.
-                    tabControl.SelectedTab = m_lastTabPage;
+                    // configuration mode, once this selection has ended.
+                    BeginInvoke((MethodInvoker)delegate { tabControl.SelectedTab = m_lastTabPage; });
                     tabControl.Update();
                 }
             }
@@ -1156,8 +1156,9 @@ namespace Pelrevan.SMC100
 
                     if (bConfiguration == true)
                     {
-                        // Set in configuration mode
+                        // Set in configuration mode, and read the state it leaves
                         bInConfiguration = m_ConexDevice.GoToConfiguration();
+                        m_ConexDevice.UpdateControllerState();
                     }
                     else
                     {

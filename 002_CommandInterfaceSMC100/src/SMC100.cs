@@ -2862,8 +2862,8 @@ namespace CommandInterfaceSMC100
         #region Private Methods
         /// <summary>
         /// Decides whether a raw command from WriteToInstrument is sent without waiting for a
-        /// reply. The order matters: the five action mnemonics match first, even when a '?' is
-        /// present.
+        /// reply. The order matters: the action mnemonics match first, even when a '?' is present,
+        /// except RS, so that a read of FRS ("1FRS?") is queried.
         /// </summary>
         private bool IsOnlyWriteCommand(string command)
         {
@@ -2878,7 +2878,7 @@ namespace CommandInterfaceSMC100
             {
                 return true;
             }
-            else if (command.Contains(CMD_RS))
+            else if (command.Contains(CMD_RS) && !command.Contains(QMark))
             {
                 return true;
             }
