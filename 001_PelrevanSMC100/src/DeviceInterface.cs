@@ -509,12 +509,9 @@ namespace Pelrevan.SMC100
                         // Thread.Abort raises ThreadAbortException in the loop; the inner handler
                         // logs it and clears the flags, then the outer loop exits.
                         m_threadPolling.Abort();
-                        // Loops only while the state is exactly Running; a background thread also
-                        // carries the Background flag, so this wait ends at once.
-                        while (m_threadPolling.ThreadState == ThreadState.Running)
-                        {
-                            Thread.Sleep(50);
-                        }
+                        // Waits until the aborted thread has ended, so that it has cleared the
+                        // polling flags before a new polling thread starts.
+                        m_threadPolling.Join();
                         m_pollingThreadBusy = false;
                     }
                 }

@@ -65,6 +65,7 @@ namespace Pelrevan.SMC100.Controls
 
         private Boolean[] m_currentTTLOutputs = null;                                   // TTL outputs
         private Boolean[] m_newTTLOutputs = null;
+        private Boolean m_showingTTLOutputs = false;                                    // Buttons being set from the device
 
         public GPIOControl()
         {
@@ -118,7 +119,7 @@ namespace Pelrevan.SMC100.Controls
         /// </summary>
         private void SetTTLOutputs()
         {
-            if (m_Device != null)
+            if (m_Device != null && !m_showingTTLOutputs)
             {
                 try
                 {
@@ -206,8 +207,9 @@ namespace Pelrevan.SMC100.Controls
                 m_currentTTLOutputs[i] = TTLOutputs[i];
             }
 
-            // Setting an ON button here raises its CheckedChanged whenever the value differs,
-            // which sends the state back through SetTTLOutputs.
+            // Setting an ON button here raises its CheckedChanged whenever the value differs;
+            // SetTTLOutputs sends nothing meanwhile, so the controller keeps what it holds.
+            m_showingTTLOutputs = true;
             radioButtonON1.Checked = m_currentTTLOutputs[0];
             radioButtonOFF1.Checked = !m_currentTTLOutputs[0];
 
@@ -219,6 +221,7 @@ namespace Pelrevan.SMC100.Controls
 
             radioButtonON4.Checked = m_currentTTLOutputs[3];
             radioButtonOFF4.Checked = !m_currentTTLOutputs[3];
+            m_showingTTLOutputs = false;
 
 
         }
