@@ -509,12 +509,9 @@ namespace Pelrevan.SMC100
                         // Thread.Abort raises ThreadAbortException in the loop; the inner handler
                         // logs it and clears the flags, then the outer loop exits.
                         m_threadPolling.Abort();
-                        // Waits until the thread has ended, so that its handler has cleared the
-                        // flags before polling can be started again.
-                        while (m_threadPolling.IsAlive)
-                        {
-                            Thread.Sleep(50);
-                        }
+                        // Waits until the aborted thread has ended, so that it has cleared the
+                        // polling flags before a new polling thread starts.
+                        m_threadPolling.Join();
                         m_pollingThreadBusy = false;
                     }
                 }
