@@ -118,6 +118,31 @@ namespace Tests
         }
 
         [Test]
+        public void DeletingTheControllerThatIsNotCurrentKeepsTheAppletOnItsController()
+        {
+            m_link.Write("2OR");
+            try
+            {
+                DiscoverAndAddAddress2();
+                Box("axisComboBox").SelectedIndex = 1;
+                Ui.Click(m_applet, "buttonDelete_Click");
+                CollectionAssert.AreEqual(new[] { "2: STAGE_CC " }, Box("selectedAxisComboBox").Items);
+                Assert.AreEqual(2, Device.ControllerAddress);
+                Device.ControllerState = 0;
+                Assert.IsTrue(Ui.Pump(() => Device.ControllerState == DeviceInterface.ControllerState32, 3000));
+
+                Ui.CloseApplet(m_applet);
+                StringAssert.Contains("<SelectedAddress ControllerAddress=\"2\" />", File.ReadAllText(ConfigPath));
+                m_applet = Ui.OpenApplet(KEY);
+                Assert.IsTrue(Ui.Pump(() => Device.ControllerState == DeviceInterface.ControllerState32, 3000));
+            }
+            finally
+            {
+                m_link.Write("2RS");
+            }
+        }
+
+        [Test]
         public void AddAndDeleteDoNothingMoreWhenTheAddressIsListedOrTheListIsEmpty()
         {
             Ui.Click(m_applet, "buttonAdd_Click");

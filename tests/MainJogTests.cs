@@ -276,6 +276,27 @@ namespace Tests
             Assert.AreEqual(saved, Ui.Get<MemorizePositionListBox>(m_applet, "memorizePositionListBox2").Items[0].ToString());
         }
 
+        [Test]
+        public void DoubleClickingAMemorizedPositionMovesTheStageBackToIt()
+        {
+            ReadyAt(1.5);
+            Ui.Click(m_jog, "buttonMemorizeCurrentPosition_Click");
+            Send("1PA3");
+            Assert.IsTrue(Ui.Pump(() => m_device.ControllerState == 0x33 && m_device.CurrentPosition == 3, TIMEOUT));
+            Ui.Click(m_jog, "buttonMemorizeCurrentPosition_Click");
+
+            MemorizePositionListBox mainList = Ui.Get<MemorizePositionListBox>(m_applet, "memorizePositionListBox1");
+            mainList.SelectedIndex = 1;
+            Ui.Call(mainList, "OnDoubleClick", EventArgs.Empty);
+            TextBox shown = Ui.Get<TextBox>(m_main, "m_textBoxPosition");
+            Assert.IsTrue(Ui.Pump(() => m_device.ControllerState == 0x33 && Shown(shown) == 1.5, TIMEOUT));
+
+            MemorizePositionListBox jogList = Ui.Get<MemorizePositionListBox>(m_applet, "memorizePositionListBox2");
+            jogList.SelectedIndex = 0;
+            Ui.Call(jogList, "OnDoubleClick", EventArgs.Empty);
+            Assert.IsTrue(Ui.Pump(() => m_device.ControllerState == 0x33 && m_device.CurrentPosition == 3, TIMEOUT));
+        }
+
         private static string RollingBuffer(int address)
         {
             XmlDocument document = new XmlDocument();

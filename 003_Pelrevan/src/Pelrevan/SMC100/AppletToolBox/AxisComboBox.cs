@@ -19,6 +19,7 @@ namespace Pelrevan.SMC100.AppletToolBox
         #region private datas
         private int             m_currentIndex = -1;
         private IAxisDeviceInterface m_device;
+        private bool            m_removing;
         #endregion
 
         #region events
@@ -185,6 +186,11 @@ namespace Pelrevan.SMC100.AppletToolBox
             {
             // The index is synced before the events are raised, so handlers that read
             // SelectedAxisAddress see the new item. It becomes -1 when nothing is selected.
+            // Nothing is raised while Delete removes an item.
+            if (m_removing)
+                {
+                return;
+                }
             m_currentIndex = SelectedIndex;
 
             base.OnSelectedIndexChanged(e);
@@ -410,8 +416,7 @@ namespace Pelrevan.SMC100.AppletToolBox
             {
             if (Items.Count > 0)
                 {
-                Items.RemoveAt(index);
-                Items.Insert(index, desc);
+                Items[index] = desc;
                 }
             }
 
@@ -422,7 +427,11 @@ namespace Pelrevan.SMC100.AppletToolBox
             {
             if (Items.Count > 0)
                 {
+                // The list may raise a selection change before the item is gone, with an index
+                // that still points at it; it is kept from the handlers.
+                m_removing = true;
                 Items.RemoveAt(index);
+                m_removing = false;
                 }
             }
 

@@ -47,6 +47,18 @@ namespace Pelrevan.SMC100.AppletToolBox
             Items.Insert(index, position);
         }
 
+        /// <summary>
+        /// Double-clicking an entry moves the stage to that position.
+        /// </summary>
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            if (m_memorizedPositionManager != null && SelectedIndex >= 0)
+            {
+                m_memorizedPositionManager.MoveToPosition(SelectedIndex);
+            }
+        }
+
         private void Manager_Changed()
         {
             Reseted();

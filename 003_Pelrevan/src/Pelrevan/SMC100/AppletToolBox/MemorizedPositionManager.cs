@@ -42,6 +42,12 @@ namespace Pelrevan.SMC100.AppletToolBox
                 get { return string.Join(", ", m_points.OrderBy(p => p.Key).Select(p => p.Value.ToString("R", CultureInfo.InvariantCulture))); }
             }
 
+            /// <summary>Position of each axis, by axis number</summary>
+            public Dictionary<int, double> Points
+            {
+                get { return m_points; }
+            }
+
             public override string ToString()
             {
                 return string.Format("{0} ({1})", m_name, PointStr);
@@ -145,6 +151,19 @@ namespace Pelrevan.SMC100.AppletToolBox
         public MemorizePosition GetMemorizePosition(int index)
         {
             return m_positions[index];
+        }
+
+        /// <summary>
+        /// Moves the device to the position at index, 0 being the newest. A position without a
+        /// value for the manager's axis, or no device, leaves the stage where it is.
+        /// </summary>
+        public void MoveToPosition(int index)
+        {
+            double target;
+            if (m_device != null && GetMemorizePosition(index).Points.TryGetValue(m_axis, out target))
+            {
+                m_device.MoveAbsolute(target);
+            }
         }
 
         private void Trim()
