@@ -183,6 +183,21 @@ namespace Tests
         }
 
         [Test]
+        public void FillReplaceAndDeleteKeepTheIndexOnAListedEntry()
+        {
+            AxisComboBox box = new AxisComboBox();
+            box.Device = Device;
+            box.FillItem(2);
+            Assert.AreEqual(2, box.SelectedAxisAddress);
+            box.ReplaceItem(1);
+            Assert.AreEqual(1, box.Items.Count);
+            StringAssert.StartsWith("2: ", (string)box.Items[0]);
+            box.DeleteItem(0);
+            Assert.AreEqual(string.Empty, box.SelectedAxisDescription);
+            box.Dispose();
+        }
+
+        [Test]
         public void PickingAnotherAxisSwitchesTheAppletToThatController()
         {
             m_link.Write("2RS");

@@ -247,6 +247,12 @@ namespace Tests
             Assert.AreEqual("0", newVelocity.Text);
             Assert.AreEqual(velocity, Read("VA"));
 
+            newVelocity.Text = "-";
+            Ui.Click(m_jog, "buttonSet_Click");
+            ListBox status = Ui.Get<ListBox>(m_applet, "listBoxStatus");
+            Assert.IsTrue(status.Items.Cast<string>().Any(line => line.StartsWith(Text("Error_Velocity_Set"))));
+            Assert.AreEqual(velocity, Read("VA"));
+
             Send("1RS");
             WaitButton("Initialize");
             newVelocity.Text = "3";

@@ -469,8 +469,8 @@ namespace Pelrevan.SMC100
 
         public void StartPolling()
         {
-            // The thread sets m_pollingFlag itself once it starts, so two quick calls can start
-            // two threads.
+            // The flag is set before the thread starts, so a second quick call starts no second
+            // thread and a StopPolling right after this stops the new one.
             if (!m_pollingFlag)
             {
                 // Waits at most one 50 ms slice for a running loop, then clears the busy flag
@@ -483,6 +483,7 @@ namespace Pelrevan.SMC100
 
                 m_threadPolling = new Thread(poll);
                 m_threadPolling.IsBackground = true;
+                m_pollingFlag = true;
                 m_threadPolling.Start();
             }
         }
@@ -535,8 +536,7 @@ namespace Pelrevan.SMC100
         {
             try
             {               
-                // Polling is flagged here in the thread, not in StartPolling, so StopPolling has
-                // no effect before the thread starts.
+                // StartPolling has already flagged polling; the thread flags it again as it starts.
                 m_pollingFlag = true;                              
                 m_controllerState = 0;
                 m_currentControllerError = string.Empty;
@@ -1192,7 +1192,7 @@ namespace Pelrevan.SMC100
                     {
                         this.m_controllerVersion = response;
                         // A device that answers but does not report the expected instrument type
-                        // is rejected, though the port stays open.
+                        // is rejected, and its port is closed.
                         if (response.Contains(Properties.Resources.InstrumentType))
                         {
                             bRetCode = true; // Success Connection
@@ -1201,6 +1201,7 @@ namespace Pelrevan.SMC100
                         {
                             bRetCode = false;
                             this.m_formInterface.InsertTextInStatusListBox(string.Format("({0}) {1}", response, Properties.Resources.Error_Invalid_Device));
+                            this.Disconnect();
                         }
                     }
                 }

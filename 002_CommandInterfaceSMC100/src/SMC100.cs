@@ -3439,14 +3439,14 @@ namespace CommandInterfaceSMC100
 
         /// <summary>
         /// Extracts a number after the echoed mnemonic. Any parse failure is logged and leaves
-        /// dblValue at 0.0. This overwrites the Double.MinValue that the callers preset, so after a
-        /// failed parse the caller cannot tell a failure from a real zero.
+        /// dblValue at Double.MinValue, the value that the callers preset, so that they can tell a
+        /// failure from a real zero.
         /// </summary>
         private void decodeDoubleFromResponse(string command, string response, out double dblValue)
         {
             // This must be assigned before the try block because dblValue is an out parameter.
             // This is also the value reported on any failure.
-            dblValue = 0.0;
+            dblValue = Double.MinValue;
             try
             {
                 if (response.Length > 0)

@@ -67,16 +67,19 @@ namespace Pelrevan.SMC100.Controls
                 m_formInterface.InsertTextInStatusListBox(Properties.Resources.MessageDownloadSmartStage);
                 this.buttonDownloadSmartStage.Enabled = false;
                 this.ButtonSet.Enabled = false;
-                // With no device the buttons are simply re-enabled and a done message is shown. If
-                // an exception is thrown, both buttons stay disabled, because the re-enable lines
-                // are skipped.
+                // With no device only the done message is shown. The buttons are re-enabled in
+                // every case, an exception or a failed re-read included.
                 if (m_Device != null)
                 {
                     m_Device.DownloadSmartStageParameters();
 
                     // The control itself is passed as parent here, so the whole panel is re-read
-                    // after the stage download.
-                    ReadConfigurationParameters(parent);
+                    // after the stage download. A failed re-read is neither notified nor reported
+                    // as done.
+                    if (!ReadConfigurationParameters(parent))
+                    {
+                        return;
+                    }
 
                     // Listeners are notified only after the re-read, so they see the updated
                     // values.
@@ -86,13 +89,16 @@ namespace Pelrevan.SMC100.Controls
                     }
                 }
                 m_formInterface.InsertTextInStatusListBox(Properties.Resources.MessageDownloadDone);
-                this.buttonDownloadSmartStage.Enabled = true;
-                this.ButtonSet.Enabled = true;
             }
             catch (Exception ex)
             {
                 // The log text names ReadConfigurationParameters for every method's failure.
                 m_formInterface.ConexLog.Error(m_formInterface.LogSource, "Exception occured in ReadConfigurationParameters. Message = " + ex.Message);
+            }
+            finally
+            {
+                this.buttonDownloadSmartStage.Enabled = true;
+                this.ButtonSet.Enabled = true;
             }
         }
 

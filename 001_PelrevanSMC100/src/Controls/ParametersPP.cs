@@ -21,14 +21,18 @@ namespace Pelrevan.SMC100.Controls
             try
             {
                 m_formInterface.InsertTextInStatusListBox(Resources.MessageDownloadSmartStage);
-                // Both buttons are turned back on only when the whole sequence finishes; if an
-                // exception is caught below, they stay disabled.
+                // Both buttons are turned back on when the sequence ends, even after an exception
+                // or a failed re-read.
                 buttonDownloadSmartStage.Enabled = false;
                 ButtonSet.Enabled = false;
                 if (m_Device != null)
                 {
                     m_Device.DownloadSmartStageParameters();
-                    ReadConfigurationParameters(this);
+                    // A failed re-read is neither notified nor reported as done.
+                    if (!ReadConfigurationParameters(this))
+                    {
+                        return;
+                    }
                     // Fired only after the panel has been refreshed, so listeners see the newly
                     // loaded values.
                     if (m_AxisInformationChanged != null)
@@ -37,13 +41,16 @@ namespace Pelrevan.SMC100.Controls
                     }
                 }
                 m_formInterface.InsertTextInStatusListBox(Resources.MessageDownloadDone);
-                buttonDownloadSmartStage.Enabled = true;
-                ButtonSet.Enabled = true;
             }
             catch (Exception ex)
             {
                 m_formInterface.ConexLog.Error(m_formInterface.LogSource,
                      "Exception occured in ReadConfigurationParameters. Message = " + ex.Message); 
+            }
+            finally
+            {
+                buttonDownloadSmartStage.Enabled = true;
+                ButtonSet.Enabled = true;
             }
         }
 

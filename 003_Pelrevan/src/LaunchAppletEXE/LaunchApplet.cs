@@ -240,8 +240,10 @@ namespace LaunchAppletEXE
                     DiscoveredInstrumentList.SetItemChecked(m_index_SMC100,true);
 
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                // A failed discovery is shown, so an empty list is not taken for no instrument.
+                MessageBox.Show(exception.Message, Pelrevan.SMC100.StandAlone.Properties.Resources.Title);
             }
         }
 

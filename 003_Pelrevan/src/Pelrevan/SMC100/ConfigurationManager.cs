@@ -53,10 +53,16 @@ namespace Pelrevan.SMC100
         {
             m_configSerializer = new System.Xml.Serialization.XmlSerializer(typeof(XSD.PelrevanSMC100Configuration));
             TextReader reader = new StreamReader(fileName);
-            // If deserializing fails, the exception propagates and m_config keeps its earlier
-            // value.
-            m_config = (XSD.PelrevanSMC100Configuration)m_configSerializer.Deserialize(reader);
-            reader.Close();
+            // If deserializing fails, the exception propagates, m_config keeps its earlier value
+            // and the file is closed all the same.
+            try
+            {
+                m_config = (XSD.PelrevanSMC100Configuration)m_configSerializer.Deserialize(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
 
         #endregion

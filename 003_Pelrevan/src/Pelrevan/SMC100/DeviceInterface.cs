@@ -82,9 +82,9 @@ namespace Pelrevan.SMC100
                 if (m_threadPolling != null)
                 {
                     m_threadPolling.Abort();
-                    // This waits only while the thread reports Running. A thread that is sleeping
-                    // is not Running, so the method can return before that thread has ended.
-                    while (m_threadPolling.ThreadState == ThreadState.Running)
+                    // This waits until the thread has ended, whether it was running, sleeping or
+                    // waiting when it was aborted.
+                    while (m_threadPolling.IsAlive)
                     {
                         Thread.Sleep(50);
                     }
@@ -138,20 +138,19 @@ namespace Pelrevan.SMC100
             {
                 if (!IsNotReferenced())
                 {
-                    m_ConexInterface.RS(m_controllerAddress, out response);
+                    isOK = IsQuerySuccess(m_ConexInterface.RS(m_controllerAddress, out response));
                     // Wait until the instrument restarts
                     Thread.Sleep(TIMEOUT_AFTER_RESET);
                 }
-                // result is always Yes, so PW 1 is always sent once the controller is outside
-                // configuration, and the method then returns true. Failures of RS and PW are not
-                // checked.
-                if (result == DialogResult.Yes)
+                // result is always Yes, so PW 1 is sent once the controller is outside
+                // configuration and its reset, if one was needed, went out. The method returns
+                // true only when both commands were sent.
+                if (isOK && result == DialogResult.Yes)
                 {
-                    m_ConexInterface.PW_Set(m_controllerAddress, 1, out response);
+                    isOK = IsQuerySuccess(m_ConexInterface.PW_Set(m_controllerAddress, 1, out response));
                     // The fixed wait gives the controller time to switch modes before the next
                     // command.
                     Thread.Sleep(TIMEOUT_AFTER_CONFIG_COMMAND);
-                    isOK = true;
                 }
                 else
                 {
@@ -385,11 +384,14 @@ namespace Pelrevan.SMC100
 
                         return finalMsg;
                     }
+                    // A failed error query is reported as its failure, not as no error.
+                    return errString;
                 }
             }
             catch (Exception ex)
             {
                 m_formInterface.InsertTextInStatusListBox(MethodBase.GetCurrentMethod().Name + " " + ex.Message);
+                return ex.Message;
             }
             return string.Empty;
         }

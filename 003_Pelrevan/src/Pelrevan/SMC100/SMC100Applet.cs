@@ -121,8 +121,10 @@ namespace Pelrevan.SMC100
 		private void saveSelectedAddress()
 		{
 			// Keeps only the leading address digits of the selection string. For "12: ..." the
-			// second character is a digit, so "12" is kept; for "3: ..." only "3" is kept. The
-			// string must be at least two characters long.
+			// second character is a digit, so "12" is kept; for "3: ..." only "3" is kept. An
+			// empty list saves nothing.
+			if (axisComboBox.Items.Count == 0)
+				return;
 			int pos = char.IsDigit(axisComboBox.SelectedAxesString[1])? 2:1;
 			string xpath = axisComboBox.SelectedAxesString.Remove(pos, axisComboBox.SelectedAxesString.Length - pos);
 			m_xmlGridsetup.XmlGridDocument.RootNode.XmlNode["SelectedAddress"].Attributes["ControllerAddress"].Value = xpath;

@@ -104,7 +104,7 @@ namespace Pelrevan.SMC100.AppletToolBox
                 string strDescription = String.Empty;
 
                 // This is the item text after the "address: " prefix.
-                if (m_currentIndex != -1)
+                if (m_currentIndex >= 0 && m_currentIndex < Items.Count)
                     {
                     strDescription = GetAxisDescription( GetItemText( Items[m_currentIndex] ) ).TrimStart();
                     }
@@ -277,9 +277,9 @@ namespace Pelrevan.SMC100.AppletToolBox
                     strDescription = String.Format("{0} {1}", strCodeDesc, strStateCode);
 
                     // AddItem adds the "address: " prefix itself and ignores an address that is
-                    // already listed.
+                    // already listed; the index points at the address's entry either way.
                     AddItem(address, strDescription);
-                    m_currentIndex = address - 1;
+                    m_currentIndex = SearchAddress(address);
                     }
                 else
                 {
@@ -308,11 +308,15 @@ namespace Pelrevan.SMC100.AppletToolBox
 
                     strDescription = String.Format("{0}: {1} {2}", address, strCodeDesc, strStateCode);
 
-                    Replace(indexToReplace, strDescription);
-                    m_currentIndex = indexToReplace;
+                    // An address that is not listed is left out, and the selection stays.
+                    if (indexToReplace != -1)
+                    {
+                        Replace(indexToReplace, strDescription);
+                        m_currentIndex = indexToReplace;
 
-                    // Setting SelectedIndex fires SelectedAxisChanged to subscribers.
-                    SelectedIndex = indexToReplace;
+                        // Setting SelectedIndex fires SelectedAxisChanged to subscribers.
+                        SelectedIndex = indexToReplace;
+                    }
                 }
             }
             }

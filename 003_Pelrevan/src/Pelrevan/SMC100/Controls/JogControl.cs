@@ -347,8 +347,11 @@ namespace Pelrevan.SMC100.Controls
                     GetValues();
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                // A velocity that does not parse, such as a lone '-', is reported and not sent.
+                m_formInterface.InsertTextInStatusListBox(Properties.Resources.Error_Velocity_Set + " " + exception.Message);
+                m_formInterface.ConexLog.Error(m_formInterface.LogSource, "Exception occured in button Set. Message = " + exception.Message);
             }
             finally
             {

@@ -19,7 +19,10 @@ namespace Pelrevan.SMC100.Controls
         /// </summary>
         private IContainer components = null;
 
-        public void ReadConfigurationParameters(Control parent)
+        /// <summary>
+        /// Reads every parameter of the panel from the controller; false when the read failed.
+        /// </summary>
+        public bool ReadConfigurationParameters(Control parent)
         {
             try
             {
@@ -47,10 +50,11 @@ namespace Pelrevan.SMC100.Controls
             catch (Exception e)
             {
                 m_formInterface.ConexLog.Error(m_formInterface.LogSource, "Exception occured in ReadConfigurationParameters. Message = " + e.Message);
+                return false;
             }
 
             
-            
+            return true;
         }
 
         /// <summary>

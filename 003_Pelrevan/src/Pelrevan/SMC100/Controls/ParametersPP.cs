@@ -106,9 +106,9 @@ namespace Pelrevan.SMC100.Controls
         }
 
         /// <summary>
-        /// Read configuration parameters from SMC100 PP
+        /// Read configuration parameters from SMC100 PP; false when the read failed
         /// </summary>
-        public void ReadConfigurationParameters(Control parent)
+        public bool ReadConfigurationParameters(Control parent)
         {
             try
             {
@@ -131,7 +131,9 @@ namespace Pelrevan.SMC100.Controls
             catch (Exception ex)
             {
                 m_formInterface.ConexLog.Error(m_formInterface.LogSource, "Exception occured in ReadConfigurationParameters. Message = " + ex.Message);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
