@@ -1,6 +1,0 @@
-namespace Pelrevan.SMC100.Controls
-{
-    partial class JogControl
-    {
-    }
-}
