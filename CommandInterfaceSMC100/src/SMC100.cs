@@ -297,8 +297,8 @@ namespace CommandInterfaceSMC100
             // The reply must be non-empty and contain cmdSMC100. Otherwise errstring is set and
             // decoding is skipped, so Acceleration keeps Double.MinValue.
             errstring = checkReturnCodeAndResponse(cmdSMC100, returnCode, response);
-            // If decoding runs but the parse fails, Acceleration becomes 0.0 and the method still
-            // returns SUCCESS.
+            // If decoding runs but the parse fails, Acceleration keeps Double.MinValue and the
+            // method still returns SUCCESS.
             if ((returnCode == SUCCESS) && string.IsNullOrEmpty(errstring))
                 decodeDoubleFromResponse(cmdSMC100, response, out Acceleration);
 
@@ -2392,9 +2392,9 @@ namespace CommandInterfaceSMC100
             //Associate the correct mnemonic to the structure member
             string cmdSMC100 = controllerAddress.ToString() + CMD_TB;
             // The code to interpret is appended after the mnemonic. The echo check still looks
-            // only for "<address>TB". inCommandError must not be null, or the ToString call
+            // only for "<address>TB". inCommandError must not be null, or the Trim call
             // throws.
-            string SMC100command = cmdSMC100 + inCommandError.ToString().Trim();
+            string SMC100command = cmdSMC100 + inCommandError.Trim();
             //Temporary variables
             string response = string.Empty;
             //Response
@@ -3384,9 +3384,9 @@ namespace CommandInterfaceSMC100
             {
                 // The description comes from the transport layer. It is used only when the
                 // controller returned nothing.
-                string erroDesc = m_COM.GetErrorDescription(returnCode);
+                string errorDesc = m_COM.GetErrorDescription(returnCode);
                 //Return command's result code + Look for corresponding error string
-                errstring = string.Format("{0} command: {1} => {2}", commandString, returnCode, erroDesc);
+                errstring = string.Format("{0} command: {1} => {2}", commandString, returnCode, errorDesc);
                 // If the transport reported an error but some text did come back, that text
                 // replaces the formatted description as the error string.
                 if (responseString.Length > 0)
@@ -3515,7 +3515,7 @@ namespace CommandInterfaceSMC100
             int[,] b = new int[s.Length, 8];
             for (int i = 0; i < s.Length; i++)
             {
-                int val = (int)s[i];
+                int val = s[i];
                 for (int j = 0; j < 8; j++)
                 {
                     b[i, j] = val % 2;

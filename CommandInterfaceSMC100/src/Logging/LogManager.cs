@@ -16,7 +16,7 @@ namespace Diagnostics.Logging.Applet
         /// Folder of the logs created from now on. By default it is the parent of the folder that
         /// holds the application, so a program in App\Bin writes its logs to App.
         /// </summary>
-        private string m_logFilePath = Directory.GetParent(Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory)).FullName;
+        private string m_logFolder = Directory.GetParent(Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory)).FullName;
         #endregion
 
         private LogManager()
@@ -39,7 +39,7 @@ namespace Diagnostics.Logging.Applet
                 Log log;
                 if (!m_logs.TryGetValue(fileName, out log))
                 {
-                    log = new Log(Path.Combine(m_logFilePath, fileName));
+                    log = new Log(Path.Combine(m_logFolder, fileName));
                     m_logs.Add(fileName, log);
                 }
                 return log;
@@ -53,7 +53,7 @@ namespace Diagnostics.Logging.Applet
         {
             if (name == "logFilePath")
             {
-                m_logFilePath = value;
+                m_logFolder = value;
             }
         }
 
