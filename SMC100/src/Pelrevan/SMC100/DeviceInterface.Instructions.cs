@@ -100,8 +100,8 @@ namespace Pelrevan.SMC100
         {
             try
             {
-                // m_pollingFlag is set by the polling thread itself, so the thread is aborted only
-                // if it has already started running.
+                // m_pollingFlag is set by StartPolling and by the polling thread itself, so the
+                // thread is aborted only while polling is flagged.
                 if (m_pollingFlag == true)
                 {
                     AbortPolling();
@@ -127,8 +127,7 @@ namespace Pelrevan.SMC100
 
         public bool GoToConfiguration()
         {
-            DialogResult result = DialogResult.Yes;
-            string response;
+            string errString;
             bool isOK = true;
 
             // A controller in the not-referenced states goes straight to configuration. Any other
@@ -138,16 +137,15 @@ namespace Pelrevan.SMC100
             {
                 if (!IsNotReferenced())
                 {
-                    isOK = IsQuerySuccess(m_ConexInterface.RS(m_controllerAddress, out response));
+                    isOK = IsQuerySuccess(m_ConexInterface.RS(m_controllerAddress, out errString));
                     // Wait until the instrument restarts
                     Thread.Sleep(TIMEOUT_AFTER_RESET);
                 }
-                // result is always Yes, so PW 1 is sent once the controller is outside
-                // configuration and its reset, if one was needed, went out. The method returns
-                // true only when both commands were sent.
-                if (isOK && result == DialogResult.Yes)
+                // PW 1 is sent once the controller is outside configuration and its reset, if one
+                // was needed, went out. The method returns true only when both commands were sent.
+                if (isOK)
                 {
-                    isOK = IsQuerySuccess(m_ConexInterface.PW_Set(m_controllerAddress, 1, out response));
+                    isOK = IsQuerySuccess(m_ConexInterface.PW_Set(m_controllerAddress, 1, out errString));
                     // The fixed wait gives the controller time to switch modes before the next
                     // command.
                     Thread.Sleep(TIMEOUT_AFTER_CONFIG_COMMAND);
@@ -164,8 +162,8 @@ namespace Pelrevan.SMC100
         {
             if (IsInConfiguration())
             {
-                string response;
-                m_ConexInterface.PW_Set(m_controllerAddress, 0, out response);
+                string errString;
+                m_ConexInterface.PW_Set(m_controllerAddress, 0, out errString);
                 Thread.Sleep(TIMEOUT_AFTER_CONFIG_COMMAND);
             }
         }
@@ -176,23 +174,22 @@ namespace Pelrevan.SMC100
 
         public string GetControllerVersion()
         {
-            string errString = string.Empty;
+            string version = string.Empty;
             try
             {
-                string buf = string.Empty;
+                string errString = string.Empty;
 
-                int result = m_ConexInterface.VE(m_controllerAddress, out errString, out buf);
+                int result = m_ConexInterface.VE(m_controllerAddress, out version, out errString);
                 if (!IsQuerySuccess(result))
                 {
                     m_formInterface.InsertTextInStatusListBox(MethodBase.GetCurrentMethod().Name + MethodBase.GetCurrentMethod().Name + " " + Resources.Error_InCommandExecution + result);
                 }
                 else
                 {
-                    if (!string.IsNullOrEmpty(errString))
+                    if (!string.IsNullOrEmpty(version))
                     {
-                        // On success the VE call leaves the version text in errString, so that
-                        // value is kept and returned.
-                        m_controllerVersion = errString.Trim();
+                        // The version is kept trimmed but returned as the controller sent it.
+                        m_controllerVersion = version.Trim();
                     }
                 }
             }
@@ -201,7 +198,7 @@ namespace Pelrevan.SMC100
                 MessageBox.Show("GetControllerVersion : " + e.Message);
             }
 
-            return errString;
+            return version;
         }
 
         public void HomeSearch()

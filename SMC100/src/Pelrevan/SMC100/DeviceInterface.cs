@@ -18,7 +18,7 @@ namespace Pelrevan.SMC100
     public partial class DeviceInterface : IAxisDeviceInterface, ICyclicMotionDeviceInterface, IErrorManagerDeviceInterface, IMoveableDeviceInterface
     {
         #region Definitions
-        public enum m_progressCode : int
+        public enum ProgressCode : int
         {
             queryState = 1,
             queryPosition,
@@ -825,8 +825,7 @@ namespace Pelrevan.SMC100
         {
             // Raw command text is written with the last argument 0; the reply comes back through
             // response.
-            int iRet = this.m_ConexInterface.WriteToInstrument(command, ref response, 0);
-            return iRet;
+            return this.m_ConexInterface.WriteToInstrument(command, ref response, 0);
         }
 
         /// <summary>
@@ -834,9 +833,9 @@ namespace Pelrevan.SMC100
         /// </summary>
         public void GoToDisableState()
         {
-            string outputBuffer;
+            string errString;
             // Mode 0 disables the axis; ExitDisableState sends 1 to enable it again.
-            this.m_ConexInterface.MM_Set(this.m_controllerAddress, 0, out outputBuffer);
+            this.m_ConexInterface.MM_Set(this.m_controllerAddress, 0, out errString);
         }
 
         /// <summary>
@@ -844,8 +843,8 @@ namespace Pelrevan.SMC100
         /// </summary>
         public void ExitDisableState()
         {
-            string outputBuffer;
-            this.m_ConexInterface.MM_Set(this.m_controllerAddress, 1, out outputBuffer);
+            string errString;
+            this.m_ConexInterface.MM_Set(this.m_controllerAddress, 1, out errString);
         }
 
         public bool[] GetTTLOutputs()
@@ -891,13 +890,13 @@ namespace Pelrevan.SMC100
             // the byte are ignored and stay false.
             bool[] ret = new bool[8];
 
-            int queue = value;
+            int remaining = value;
             for (int i = 0; i < nbBits; ++i)
             {
                 // Least significant bit first: a value of 5 with 4 bits gives {true, false, true,
                 // false}.
-                ret[i] = Convert.ToBoolean(queue % 2);
-                queue = queue / 2;
+                ret[i] = Convert.ToBoolean(remaining % 2);
+                remaining = remaining / 2;
             }
             return ret;           
         }
@@ -1024,8 +1023,8 @@ namespace Pelrevan.SMC100
 
         public int GetControllerStatus()
         {
-            string errErrString, controllerState, errString;            
-            int queryResult = this.m_ConexInterface.TS(this.m_controllerAddress, out errErrString, out controllerState, out errString);
+            string errorCode, controllerState, errString;            
+            int queryResult = this.m_ConexInterface.TS(this.m_controllerAddress, out errorCode, out controllerState, out errString);
 
             if (!IsQuerySuccess(queryResult))
             {                    
@@ -1035,9 +1034,9 @@ namespace Pelrevan.SMC100
             {
                 // The error string is cleared when the reply carries none, so a cleared controller
                 // error is reported as a change by UpdateControllerState.
-                if (!string.IsNullOrEmpty(errErrString))
+                if (!string.IsNullOrEmpty(errorCode))
                 {
-                    this.m_currentControllerError = errErrString;
+                    this.m_currentControllerError = errorCode;
                 }
                 else
                 {
@@ -1101,24 +1100,24 @@ namespace Pelrevan.SMC100
         public bool GetParam(string command, out string strCurrentValue)
         {
             strCurrentValue = "";
-            string errString = String.Empty;
+            string response = String.Empty;
             string cmd = m_controllerAddress.ToString() + command;
-            string res = cmd + "?";
-            int iRet = this.WriteCommand(res, ref errString);
-            if (iRet == 0 && errString.Length > 0)
+            string query = cmd + "?";
+            int iRet = this.WriteCommand(query, ref response);
+            if (iRet == 0 && response.Length > 0)
             {
                 // The value starts after the last character of the command code in the reply; for
                 // "1VA" the text after the first 'A' is parsed. If that character is absent,
                 // IndexOf returns -1 and the whole reply is parsed.
-                int index = errString.IndexOf(cmd[cmd.Length-1]);
-                errString = errString.Substring(index + 1, errString.Length - index - 1);
+                int index = response.IndexOf(cmd[cmd.Length-1]);
+                response = response.Substring(index + 1, response.Length - index - 1);
                 // The reply is parsed with the invariant culture and shown again with the current
                 // culture and NbDigits precision.
-                double dParam = double.Parse(errString, NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
+                double dParam = double.Parse(response, NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
                 strCurrentValue = dParam.ToString(m_strPrecisionFormat, CultureInfo.CurrentCulture.NumberFormat);                
             }
             // The reply text after parsing, not the raw reply, goes to the log.
-            this.ManageResult(iRet, errString, res, Properties.Resources.Configuration, Properties.Resources.Error_In_Command);
+            this.ManageResult(iRet, response, query, Properties.Resources.Configuration, Properties.Resources.Error_In_Command);
             return this.IsQuerySuccess(iRet);
         }
         
