@@ -15,8 +15,6 @@ using Pelrevan.SMC100.AppletToolBox;
 using CommandInterfaceSMC100;
 using Pelrevan.SMC100.StandAlone.Properties;
 using XmlViewer;
-using MemoPos = Pelrevan.SMC100.AppletToolBox.MemorizedPositionManager;
-using MremPosManager3 = Pelrevan.SMC100.AppletToolBox.MemorizedPositionManager.Handler3;
 
 namespace Pelrevan.SMC100
 {
@@ -50,13 +48,13 @@ namespace Pelrevan.SMC100
 
 				// One position manager is created per possible address, each with the configured
 				// depth and its own stored buffer string.
-				m_memorizedPositionManager = new MemoPos[NB_MAX_AXES];
+				m_memorizedPositionManager = new MemorizedPositionManager[NB_MAX_AXES];
 				for (int i = 0; i < NB_MAX_AXES; ++i)
 				{
-					m_memorizedPositionManager[i] = new MemoPos(1);
+					m_memorizedPositionManager[i] = new MemorizedPositionManager(1);
 					if (m_memorizedPositionManager[i] != null)
 					{
-						m_memorizedPositionManager[i].Changed += new MremPosManager3(memorizedPositionManager_Changed);
+						m_memorizedPositionManager[i].Changed += new MemorizedPositionManager.ChangedHandler(memorizedPositionManager_Changed);
 						m_memorizedPositionManager[i].MaxMemorizePosition = m_configManager.Config.MemorizedPositions.BufferDepth;
 						m_memorizedPositionManager[i].ConfigurationString = GetMemorizedPositionsString(i);
 					}
@@ -126,8 +124,8 @@ namespace Pelrevan.SMC100
 			if (axisComboBox.Items.Count == 0)
 				return;
 			int pos = char.IsDigit(axisComboBox.SelectedAxesString[1])? 2:1;
-			string xpath = axisComboBox.SelectedAxesString.Remove(pos, axisComboBox.SelectedAxesString.Length - pos);
-			m_xmlGridsetup.XmlGridDocument.RootNode.XmlNode["SelectedAddress"].Attributes["ControllerAddress"].Value = xpath;
+			string address = axisComboBox.SelectedAxesString.Remove(pos, axisComboBox.SelectedAxesString.Length - pos);
+			m_xmlGridsetup.XmlGridDocument.RootNode.XmlNode["SelectedAddress"].Attributes["ControllerAddress"].Value = address;
 		}
 		#endregion
 	}

@@ -206,8 +206,8 @@ namespace Pelrevan.SMC100
             // The jogging button reuses the main control's initialize handler, so both tabs
             // trigger the same initialization.
             this.buttonAction_Jogging.Click += m_main.ButtonInitializeClick.Invoke;
-            this.m_parametersCC.AxisInformationChanged += m_ConexDevice_AxisInfoChanged;
-            this.m_parametersPP.AxisInformationChanged += m_ConexDevice_AxisInfoChanged;
+            this.m_parametersCC.AxisInformationChanged += parameters_AxisInformationChanged;
+            this.m_parametersPP.AxisInformationChanged += parameters_AxisInformationChanged;
             this.m_main.LedStateChanged += m_jog.LedStatus.SetLedState;
 
             // Update Device events
@@ -351,11 +351,11 @@ namespace Pelrevan.SMC100
         private bool InitApplet(string deviceKey, DeviceInterface dev)
         {
             bool bRet = false;
-            string Status = string.Empty;
+            string error = string.Empty;
 
             // When initialization fails, the applet is stopped right away, so the device is not
-            // left half-open. The returned Status text is shown in the status list.
-            bRet = dev.InitializeApplet(deviceKey, out Status);
+            // left half-open. The returned error text is shown in the status list.
+            bRet = dev.InitializeApplet(deviceKey, out error);
             // fill message for description of the applet
             if (bRet == false)
             {
@@ -364,7 +364,7 @@ namespace Pelrevan.SMC100
                 this.ConexLog.Error(this.LogSource, Resources.Communication_Initialization_Fail);
 
                 labelStatusBar.Text = Resources.InitializeFailed;
-                listBoxStatus.Items.Add(Resources.Communication_Initialization_Fail + ": " + Status);
+                listBoxStatus.Items.Add(Resources.Communication_Initialization_Fail + ": " + error);
             }
             else
             {
@@ -378,15 +378,15 @@ namespace Pelrevan.SMC100
         /// <summary>
         /// Update tab visible.
         /// </summary>
-        /// <param name="isExit">is exited.</param>
-        public void UpdateTabVisible(bool isExit)
+        /// <param name="isVisible">true shows the communication pages.</param>
+        public void UpdateTabVisible(bool isVisible)
         {
             // Main, Jog and Diagnostics are re-inserted at positions 1, 2 and 3, so they always
             // follow the page at index 0.
             const int index = 1;
             // A false argument removes the three communication pages. SetInstruments passes false
             // when the main control has no device.
-            if (!isExit)
+            if (!isVisible)
             {
                 if (tabControl.TabPages.Contains(tabPageMain))
                     tabControl.TabPages.Remove(tabPageMain);
@@ -430,13 +430,13 @@ namespace Pelrevan.SMC100
         {
 
             List<string> parameters = parameterName.ToList();
-            List<string> instrumentValues = parameterValue.ToList();
+            List<string> parameterValues = parameterValue.ToList();
 
             // Parameters arrive as two parallel arrays. The caption value sits at the same index
             // as the "Caption" name.
             if (parameters.Contains("Caption"))
             {
-                m_strAppletName = instrumentValues[parameters.IndexOf("Caption")];
+                m_strAppletName = parameterValues[parameters.IndexOf("Caption")];
             }
 
             this.Text = m_strAppletName;
@@ -452,7 +452,7 @@ namespace Pelrevan.SMC100
                 // Any parameter whose name contains "InstrumentKey" is collected, in the order
                 // given. Only the first one is opened.
                 if (parameters[i].Contains("InstrumentKey"))
-                    instrumentKeys.Add(instrumentValues[i]);
+                    instrumentKeys.Add(parameterValues[i]);
             }
 
 
@@ -478,7 +478,7 @@ namespace Pelrevan.SMC100
         {
             try
             {
-                bool bIsSelectedCOMInterface = false;
+                bool bIsInitialized = false;
                 // Open instrument interface
                 if (m_ConexDevice != null)
                 {
@@ -486,19 +486,19 @@ namespace Pelrevan.SMC100
                     // An empty key list throws here, and the exception is caught below.
                     m_ConexDevice.StopApplet();
 
-                    bIsSelectedCOMInterface = InitApplet(instrumentKeys[0], m_ConexDevice);
+                    bIsInitialized = InitApplet(instrumentKeys[0], m_ConexDevice);
 
-                    if (bIsSelectedCOMInterface == true)
+                    if (bIsInitialized == true)
                     {
                         axisComboBox.initializeInterface(this.m_ConexDevice);
                         selectedAxisComboBox.initializeInterface(this.m_ConexDevice);
                         detectedAxisComboBox.initializeInterface(this.m_ConexDevice);
 
-                        m_main.initializeInterface(this.m_ConexDevice, bIsSelectedCOMInterface);
-                        m_jog.initializeInterface(this.m_ConexDevice, bIsSelectedCOMInterface);
-                        m_parametersCC.initializeInterface(this.m_ConexDevice, bIsSelectedCOMInterface);
-                        m_parametersPP.initializeInterface(this.m_ConexDevice, bIsSelectedCOMInterface);
-                        m_GPIOControl.initializeInterface(this.m_ConexDevice, bIsSelectedCOMInterface);
+                        m_main.initializeInterface(this.m_ConexDevice, bIsInitialized);
+                        m_jog.initializeInterface(this.m_ConexDevice, bIsInitialized);
+                        m_parametersCC.initializeInterface(this.m_ConexDevice, bIsInitialized);
+                        m_parametersPP.initializeInterface(this.m_ConexDevice, bIsInitialized);
+                        m_GPIOControl.initializeInterface(this.m_ConexDevice, bIsInitialized);
 
                         for (int i = 0; i < NB_MAX_AXES; i++)
                         {
@@ -512,7 +512,7 @@ namespace Pelrevan.SMC100
 
                 // On failure every control is rebound to null, so none of them talks to a device
                 // that did not open.
-                if (bIsSelectedCOMInterface == false)
+                if (bIsInitialized == false)
                 {
                     axisComboBox.initializeInterface(null);
                     selectedAxisComboBox.initializeInterface(null);
@@ -535,13 +535,13 @@ namespace Pelrevan.SMC100
                 // logic in Load starts it.
                 if (m_isLoaded == true)
                 {
-                    if (bIsSelectedCOMInterface == true)
+                    if (bIsInitialized == true)
                     {
                         this.m_ConexDevice.StartPolling();
                     }
                 }
 
-                if (bIsSelectedCOMInterface == false)
+                if (bIsInitialized == false)
                 {
                     DisableAllWhenNotCommunicating();
                 }
@@ -570,19 +570,19 @@ namespace Pelrevan.SMC100
             {
                 #region Configuration
                 //Gestion du fichier
-                string strInvalidName = m_strAppletName;
+                string strFileNameCaption = m_strAppletName;
                 // These characters cannot appear in a Windows file name, so each is replaced by an
                 // underscore before the caption is used in the file name.
-                char[] oInvalidFileNames = { '\\', '/', ':', '*', '?', '<', '>', '|' };
-                foreach (char c in oInvalidFileNames)
+                char[] invalidFileNameChars = { '\\', '/', ':', '*', '?', '<', '>', '|' };
+                foreach (char c in invalidFileNameChars)
                 {
-                    strInvalidName = strInvalidName.Replace(c, '_');
+                    strFileNameCaption = strFileNameCaption.Replace(c, '_');
                 }
 
                 // Example: caption "Stage A/B" turns "Pelrevan.SMC100.Configuration.xml" into
                 // "Pelrevan.SMC100.Configuration_Stage A_B.xml". Each applet caption therefore gets
                 // its own configuration file.
-                m_configurationXMLFileName = m_configurationXMLFileName.Replace(".xml", $"_{strInvalidName}.xml");
+                m_configurationXMLFileName = m_configurationXMLFileName.Replace(".xml", $"_{strFileNameCaption}.xml");
                 m_configurationXMLPath = m_configurationPath + m_configurationXMLFileName;
                 m_configurationXMLFullPath = m_assemblyPath + m_configurationXMLPath;
 
@@ -1263,7 +1263,7 @@ namespace Pelrevan.SMC100
                     //Apply configuration
                     if (m_ConexDevice != null)
                     {
-                        m_ConexDevice.PollingInterval = (int)m_configManager.Config.InstrumentInformation.PollingInterval;
+                        m_ConexDevice.PollingInterval = m_configManager.Config.InstrumentInformation.PollingInterval;
                         m_ConexDevice.NbDigits = m_configManager.Config.InstrumentInformation.NbDigits;
                         // A stored address from 0 to 31 is applied as is. Anything else falls back
                         // to 0, which counts as "no axis" everywhere else.
@@ -1325,18 +1325,18 @@ namespace Pelrevan.SMC100
                 this.ConexLog.Info(this.LogSource, Resources.Config_Save + Resources.Load_Config);
 
                 // Reset MemorizedPositions
-                for (int AxisNumber = 0; AxisNumber < NB_MAX_AXES; AxisNumber++)
+                for (int i = 0; i < NB_MAX_AXES; i++)
                 {
-                    this.m_memorizedPositionManager[AxisNumber].MaxMemorizePosition = m_configManager.Config.MemorizedPositions.BufferDepth;
-                    this.m_memorizedPositionManager[AxisNumber].ConfigurationString = GetMemorizedPositionsString(AxisNumber);
+                    this.m_memorizedPositionManager[i].MaxMemorizePosition = m_configManager.Config.MemorizedPositions.BufferDepth;
+                    this.m_memorizedPositionManager[i].ConfigurationString = GetMemorizedPositionsString(i);
                 }
 
                 if (m_ConexDevice != null)
                 {
                     //Modify if necessary the polling programmation
-                    if ((int)this.m_ConexDevice.PollingInterval != (int)this.m_configManager.Config.InstrumentInformation.PollingInterval)
+                    if (this.m_ConexDevice.PollingInterval != this.m_configManager.Config.InstrumentInformation.PollingInterval)
                     {
-                        this.m_ConexDevice.PollingInterval = (int)this.m_configManager.Config.InstrumentInformation.PollingInterval;
+                        this.m_ConexDevice.PollingInterval = this.m_configManager.Config.InstrumentInformation.PollingInterval;
                     }
 
                     if ((int.Parse(this.m_configManager.Config.SelectedAddress.ControllerAddress) >= 0) && (int.Parse(this.m_configManager.Config.SelectedAddress.ControllerAddress) <= NB_MAX_AXES))
@@ -1456,8 +1456,8 @@ namespace Pelrevan.SMC100
 
                         // WriteCommand returns 0 on success. strResponse is filled by reference
                         // and may come back empty for commands that have no reply.
-                        int successResp = dev.WriteCommand(this.textBoxCommand.Text, ref strResponse);
-                        DisplayResponse(dev.ShortName, this.textBoxCommand.Text, strResponse, successResp);
+                        int resultCode = dev.WriteCommand(this.textBoxCommand.Text, ref strResponse);
+                        DisplayResponse(dev.ShortName, this.textBoxCommand.Text, strResponse, resultCode);
                         // History entries have the form "ShortName:command".
                         // listBoxCommandHistory_Click relies on that format.
                         InsertTextInCommandHistoryListBox(dev.ShortName + ":" + this.textBoxCommand.Text.Trim());
@@ -1484,10 +1484,10 @@ namespace Pelrevan.SMC100
         /// <param name="e">EventArgs.</param>
         private void buttonSendFileCmdsX_Click(object sender, EventArgs e)
         {
-            buttonSendFileCmds(m_main);
+            SendCommandFile(m_main);
         }
 
-        private void buttonSendFileCmds(MainControl mainControl)
+        private void SendCommandFile(MainControl mainControl)
         {
             // Send buttons are disabled while a file runs, and re-enabled afterwards according to
             // the device state.
@@ -1500,9 +1500,9 @@ namespace Pelrevan.SMC100
             openFileDialogSendFileCmd.InitialDirectory = strAssPath;
             openFileDialogSendFileCmd.Filter = "txt files (*.txt)|*.txt";
 
-            DialogResult userClickedOK = openFileDialogSendFileCmd.ShowDialog();
+            DialogResult dialogResult = openFileDialogSendFileCmd.ShowDialog();
 
-            if (userClickedOK == DialogResult.OK)
+            if (dialogResult == DialogResult.OK)
             {
                 ReadCommandFile(openFileDialogSendFileCmd.FileName, mainControl.Device);
                 textBoxCommand.Text = string.Empty;
@@ -1537,14 +1537,14 @@ namespace Pelrevan.SMC100
                     {
                         line = sr.ReadLine();
                         string strResponse = "";
-                        int successResp = dev.WriteCommand(line, ref strResponse);
-                        DisplayResponse(dev.ShortName, line, strResponse, successResp);
+                        int resultCode = dev.WriteCommand(line, ref strResponse);
+                        DisplayResponse(dev.ShortName, line, strResponse, resultCode);
                         if (!sr.EndOfStream)
                         {
                             // DoEvents lets the response box repaint between lines, because the
                             // whole file runs on the UI thread.
                             Application.DoEvents();
-                            System.Threading.Thread.Sleep((int)this.m_configManager.Config.Diagnostics.Delay);
+                            System.Threading.Thread.Sleep(this.m_configManager.Config.Diagnostics.Delay);
                         }
                     }
                 }
@@ -1620,8 +1620,8 @@ namespace Pelrevan.SMC100
         /// <param name="devShortName">device short name.</param>
         /// <param name="command">command.</param>
         /// <param name="response">response.</param>
-        /// <param name="successResp">success response.</param>
-        private void DisplayResponse(string devShortName, string command, string response, int successResp)
+        /// <param name="resultCode">result code of the command, 0 on success.</param>
+        private void DisplayResponse(string devShortName, string command, string response, int resultCode)
         {
 
             richTextBoxResponse.SelectionColor = System.Drawing.Color.Blue;
@@ -1629,7 +1629,7 @@ namespace Pelrevan.SMC100
             // Zero means success and is shown in green. An empty reply is echoed as the command
             // followed by a confirmation text. Any other code is shown in red and reported to the
             // status list.
-            if (successResp == 0)
+            if (resultCode == 0)
             {
                 if (response != "")
                 {
@@ -1786,9 +1786,9 @@ namespace Pelrevan.SMC100
             {
                 // The count is reset first, so a missing Bin folder shows no assembly rows.
                 this.m_nbAssemblies = 0;
-                string strAssFileName = Directory.GetParent(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)).FullName + @"\Bin";
+                string strBinFolderPath = Directory.GetParent(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)).FullName + @"\Bin";
 
-                DirectoryInfo d = new DirectoryInfo(strAssFileName);
+                DirectoryInfo d = new DirectoryInfo(strBinFolderPath);
                 if (d.Exists)
                 {
                     FileSystemInfo[] Files = d.GetFiles("*.dll", SearchOption.TopDirectoryOnly);
@@ -1801,7 +1801,7 @@ namespace Pelrevan.SMC100
                             // ReflectionOnlyLoadFrom reads the name and version metadata without
                             // running the assembly's code. A DLL that is not a .NET assembly
                             // throws and ends the scan at that file.
-                            Assembly assembly = System.Reflection.Assembly.ReflectionOnlyLoadFrom(strAssFileName + "\\" + Files[i].Name);
+                            Assembly assembly = System.Reflection.Assembly.ReflectionOnlyLoadFrom(strBinFolderPath + "\\" + Files[i].Name);
                             AssemblyName assemblyName = assembly.GetName();
                             Version version = assemblyName.Version;
                             this.m_strAssName[i] = assemblyName.Name;
@@ -1863,8 +1863,8 @@ namespace Pelrevan.SMC100
                 {
                     pts.Add(0, m_ConexDevice.CurrentPosition);
                 }
-                MemorizedPositionManager.MemorizePosition MemorizePosition = this.m_memorizedPositionManager[AxisNumber - 1].AddPosition(pts);
-                this.InsertTextInStatusListBox(string.Format("{0} ({1}) {2}", MemorizePosition.Name, MemorizePosition.PointStr, Resources.Position_Save));
+                MemorizedPositionManager.MemorizePosition memorizePosition = this.m_memorizedPositionManager[AxisNumber - 1].AddPosition(pts);
+                this.InsertTextInStatusListBox(string.Format("{0} ({1}) {2}", memorizePosition.Name, memorizePosition.PointStr, Resources.Position_Save));
 
             }
         }
@@ -1926,7 +1926,7 @@ namespace Pelrevan.SMC100
                 m_main.SlideCurrentPosition.Range = Range.Parse(strRange);
         }
 
-        private void m_ConexDevice_AxisInfoChanged()
+        private void parameters_AxisInformationChanged()
         {
             ReplaceAxisInformationInSelectedAxisComboBox();
         }
@@ -2007,7 +2007,7 @@ namespace Pelrevan.SMC100
             this.detectedAxisComboBox.Reset();
 
             this.progressBarDiscovering.Minimum = 0;
-            this.progressBarDiscovering.Maximum = (int)NB_MAX_AXES;
+            this.progressBarDiscovering.Maximum = NB_MAX_AXES;
             this.progressBarDiscovering.Step = 1;
             this.progressBarDiscovering.Value = 0;
 
@@ -2102,7 +2102,7 @@ namespace Pelrevan.SMC100
                 this.progressBarAddressSetting.Visible = true;
                 // The bar shows progress from 20 up to 100 as each step finishes, and is hidden
                 // when the sequence ends.
-                this.progressBarAddressSetting.Value = MAX_NB_ASSEMBLIES;
+                this.progressBarAddressSetting.Value = 20;
 
                 // The new address is written only if configuration mode was entered. The
                 // controller leaves configuration mode right after the write, and its state is

@@ -14,7 +14,7 @@ namespace Pelrevan.SMC100.AppletToolBox
         /// <summary>
         /// Notification without arguments
         /// </summary>
-        public delegate void Handler3();
+        public delegate void ChangedHandler();
 
         /// <summary>
         /// A memorized position: its name and the position of each axis.
@@ -65,7 +65,7 @@ namespace Pelrevan.SMC100.AppletToolBox
         /// <summary>
         /// Raised when a position is added.
         /// </summary>
-        public event Handler3 Changed;
+        public event ChangedHandler Changed;
 
         /// <summary>
         /// Manager for positions of nbAxes axes, numbered from 0.
