@@ -40,7 +40,7 @@ namespace LaunchAppletEXE
         // INI File Section Name
         private const string SECTION_NAME = "SMC100 Applet";
         // INI File entires
-        private const string KEY1 = "SMC100_InstrumentKey";
+        private const string INSTRUMENT_KEY = "SMC100_InstrumentKey";
         
         private Pelrevan.SMC100.IniFile m_iniConfigFile;
         private string m_strAssemblyPath;
@@ -82,7 +82,7 @@ namespace LaunchAppletEXE
             m_selectedDevices = new string[NB_DEVICES];
             // The key read from the INI file is ticked again after the next discovery if an
             // instrument with that exact name is listed.
-            m_selectedDevices[0] = m_iniConfigFile.GetKeyValue(SECTION_NAME, KEY1);
+            m_selectedDevices[0] = m_iniConfigFile.GetKeyValue(SECTION_NAME, INSTRUMENT_KEY);
 
         }
         #endregion
@@ -148,7 +148,7 @@ namespace LaunchAppletEXE
             try
             {
                 int checkedInstrumentCount = 0;
-                string[] CheckInstrumentList = new string[NB_DEVICES];
+                string[] checkedInstruments = new string[NB_DEVICES];
                 // Every checked item is counted, but only the first NB_DEVICES names are stored. A
                 // count above one leads to the multiple-selection message instead of a launch.
                 for (int j = 0; j <= DiscoveredInstrumentList.Items.Count - 1; j++)
@@ -157,7 +157,7 @@ namespace LaunchAppletEXE
                     {
                         if (checkedInstrumentCount < NB_DEVICES)
                         {
-                            CheckInstrumentList[checkedInstrumentCount] = DiscoveredInstrumentList.Items[j].ToString();
+                            checkedInstruments[checkedInstrumentCount] = DiscoveredInstrumentList.Items[j].ToString();
                         }
                         checkedInstrumentCount++;
                     }
@@ -171,30 +171,30 @@ namespace LaunchAppletEXE
                 }
                 else if (checkedInstrumentCount == 1)
                 {
-                    SMC100Applet appletV2 = new SMC100Applet();
+                    SMC100Applet applet = new SMC100Applet();
 
-                    if (appletV2 != null)
+                    if (applet != null)
                     {
                         // The launcher stays hidden while the applet runs, so closing the applet
                         // must end the whole process. Otherwise nothing visible would remain to
                         // close it.
-                        appletV2.FormClosing += new FormClosingEventHandler(cs_FormClosing);
+                        applet.FormClosing += new FormClosingEventHandler(cs_FormClosing);
 
                         m_paramName[0] = "InstrumentKey";
-                        m_paramValue[0] = CheckInstrumentList[0];
+                        m_paramValue[0] = checkedInstruments[0];
                         //Write in INI file the applet name and its corresponding SN.
-                        m_iniConfigFile.AddSection(SECTION_NAME).AddKey(KEY1).Value = m_paramValue[0];
+                        m_iniConfigFile.AddSection(SECTION_NAME).AddKey(INSTRUMENT_KEY).Value = m_paramValue[0];
                         // The caption shown is the instrument key itself.
                         m_paramName[1] = "Caption";
                         m_paramValue[1] = m_paramValue[0];
 
                         // Update ini file
-                        SaveNewConfiguration(SECTION_NAME, KEY1, m_paramValue[0]);
+                        SaveNewConfiguration(SECTION_NAME, INSTRUMENT_KEY, m_paramValue[0]);
 
                         // The choice is already saved to the INI file here, so it is kept even if
                         // StartApplet throws.
-                        appletV2.StartApplet(m_paramName, m_paramValue);
-                        appletV2.Show();
+                        applet.StartApplet(m_paramName, m_paramValue);
+                        applet.Show();
 
                         // The form is hidden rather than closed, because closing it runs
                         // LaunchApplet_FormClosing, whose Environment.Exit would end the applet

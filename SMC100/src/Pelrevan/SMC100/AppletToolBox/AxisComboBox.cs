@@ -248,8 +248,7 @@ namespace Pelrevan.SMC100.AppletToolBox
 
                     if (strDescription.Length > index)
                     {
-                        int nTemp = strDescription.Length - index;
-                        strAxeDesc = strDescription.Substring(index, nTemp);
+                        strAxeDesc = strDescription.Substring(index, strDescription.Length - index);
                     }
                 }
             }
@@ -267,14 +266,14 @@ namespace Pelrevan.SMC100.AppletToolBox
             if (m_device != null)
                 {
                 string strDescription = String.Empty;
-                string strStateCode = String.Empty, strCodeDesc = String.Empty, strPositionerName = String.Empty;
+                string strSerialNumber = String.Empty, strModelNumber = String.Empty, strErrString = String.Empty;
 
                 // A return value of 0 means the device reported the axis. Any other value lists
                 // the address as "Not assigned".
-                if (m_device.GetAxisInformations(address, out strCodeDesc, out strStateCode,
-                                                 out strPositionerName) == 0)
+                if (m_device.GetAxisInformations(address, out strModelNumber, out strSerialNumber,
+                                                 out strErrString) == 0)
                 {
-                    strDescription = String.Format("{0} {1}", strCodeDesc, strStateCode);
+                    strDescription = String.Format("{0} {1}", strModelNumber, strSerialNumber);
 
                     // AddItem adds the "address: " prefix itself and ignores an address that is
                     // already listed; the index points at the address's entry either way.
@@ -299,14 +298,14 @@ namespace Pelrevan.SMC100.AppletToolBox
             if (m_device != null)
             {
                 string strDescription = String.Empty;
-                string strStateCode = String.Empty, strCodeDesc = String.Empty, strPositionerName = String.Empty;
+                string strSerialNumber = String.Empty, strModelNumber = String.Empty, strErrString = String.Empty;
 
-                if (m_device.GetAxisInformations(address, out strCodeDesc, out strStateCode,
-                                                 out strPositionerName) == 0)
+                if (m_device.GetAxisInformations(address, out strModelNumber, out strSerialNumber,
+                                                 out strErrString) == 0)
                 {
                     int indexToReplace = SearchAddress(address);
 
-                    strDescription = String.Format("{0}: {1} {2}", address, strCodeDesc, strStateCode);
+                    strDescription = String.Format("{0}: {1} {2}", address, strModelNumber, strSerialNumber);
 
                     // An address that is not listed is left out, and the selection stays.
                     if (indexToReplace != -1)

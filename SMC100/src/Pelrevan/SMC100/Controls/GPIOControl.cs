@@ -73,8 +73,8 @@ namespace Pelrevan.SMC100.Controls
             InitializeComponent();
             // Both arrays hold four entries, one per output button pair, matching the loops that
             // index 0 to 3.
-            m_currentTTLOutputs = new bool[4];
-            m_newTTLOutputs = new bool[4];
+            m_currentTTLOutputs = new bool[DeviceInterface.MAX_TTL_OUTPUTS];
+            m_newTTLOutputs = new bool[DeviceInterface.MAX_TTL_OUTPUTS];
         }
         /// <summary>
         /// Initialize controls from device
@@ -133,8 +133,8 @@ namespace Pelrevan.SMC100.Controls
 
                     // The four ON states go to the device as one integer, built from
                     // m_newTTLOutputs with a count of 4.
-                    Int32 iFloatNewValue = m_Device.ConvertBitArrayToDecimal(m_newTTLOutputs, 4);
-                    m_Device.SetTTLOutputs(iFloatNewValue);
+                    Int32 newOutputs = m_Device.ConvertBitArrayToDecimal(m_newTTLOutputs, DeviceInterface.MAX_TTL_OUTPUTS);
+                    m_Device.SetTTLOutputs(newOutputs);
                     // The state is read back from the device rather than copied from the buttons,
                     // so m_currentTTLOutputs holds what the device reports.
                     m_currentTTLOutputs = m_Device.GetTTLOutputs();
@@ -197,14 +197,14 @@ namespace Pelrevan.SMC100.Controls
         /// TTL Outputs changed
         /// </summary>
         /// <param name="axis">Concerned axis</param>
-        /// <param name="TTLOutputs">New TTL outputs</param>
-        public void Device_TTLOutputsChanged(int axis, Boolean[] TTLOutputs)
+        /// <param name="newTTLOutputs">New TTL outputs</param>
+        public void Device_TTLOutputsChanged(int axis, Boolean[] newTTLOutputs)
         {
             // Only the first four entries are copied; a shorter array throws
             // IndexOutOfRangeException.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < DeviceInterface.MAX_TTL_OUTPUTS; i++)
             {
-                m_currentTTLOutputs[i] = TTLOutputs[i];
+                m_currentTTLOutputs[i] = newTTLOutputs[i];
             }
 
             // Setting an ON button here raises its CheckedChanged whenever the value differs;

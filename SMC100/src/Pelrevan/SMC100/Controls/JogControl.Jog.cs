@@ -148,15 +148,13 @@ namespace Pelrevan.SMC100.Controls
         {
             // A value is sent only when the box is not blank and its text differs from the
             // displayed current value. The comparison is on text, so "5" differs from "5.0000".
-            double newVelo = 0;
 
             // New Velocity
             if (m_textBoxNewVelocity.Text.Trim() != String.Empty && m_textBoxNewVelocity.Text.Trim() != m_textBoxCurrentVelocity.Text.Trim())
             {
                 // Parsed with the current culture, matching the decimal separator accepted by
                 // NumericTextbox.
-                newVelo = System.Convert.ToDouble(m_textBoxNewVelocity.Text.Trim());
-                m_Device.SetVelocity(newVelo);
+                m_Device.SetVelocity(System.Convert.ToDouble(m_textBoxNewVelocity.Text.Trim()));
                 // The entry is cleared only when the command is confirmed, so the operator can
                 // correct a rejected value.
                 if (m_Device.CheckErrorInCommand(Resources.Error_MaxRunLimit_Set, Resources.Velocity_Set_Success, Resources.SetValues, Resources.CMD_VA))

@@ -74,10 +74,10 @@ namespace Pelrevan.SMC100.Controls
                         Pelrevan.SMC100.AppletToolBox.ParameterControl paramcontrol = control as Pelrevan.SMC100.AppletToolBox.ParameterControl;
                         if (!string.IsNullOrEmpty(paramcontrol.Command))
                         {
-                            string strStatus;
-                            if (m_Device.GetParam(paramcontrol.Command, out strStatus))
+                            string strValue;
+                            if (m_Device.GetParam(paramcontrol.Command, out strValue))
                             {
-                                paramcontrol.CurrentValue = strStatus;                                     
+                                paramcontrol.CurrentValue = strValue;                                     
                             }
                             else
                             {

@@ -64,14 +64,14 @@ namespace Pelrevan.SMC100.Controls
                 {
                     if (c is AppletToolBox.ParameterControl)
                     {
-                        AppletToolBox.ParameterControl t = c as AppletToolBox.ParameterControl;
-                        if (!string.IsNullOrEmpty(t.Command))
+                        AppletToolBox.ParameterControl paramCtrl = c as AppletToolBox.ParameterControl;
+                        if (!string.IsNullOrEmpty(paramCtrl.Command))
                         {
                             string strRes = string.Empty;
-                            if (m_Device.GetParam(t.Command, out strRes))
-                                t.CurrentValue = strRes;
+                            if (m_Device.GetParam(paramCtrl.Command, out strRes))
+                                paramCtrl.CurrentValue = strRes;
                             else
-                                t.CurrentValueUnknown();
+                                paramCtrl.CurrentValueUnknown();
                             // The bar's Maximum is 15 and it receives the count before the
                             // increment, so the fourteen parameters shown take it from 0 to 13.
                             // Adding parameter controls beyond the Maximum makes this assignment

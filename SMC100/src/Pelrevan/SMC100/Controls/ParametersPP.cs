@@ -38,7 +38,7 @@ namespace Pelrevan.SMC100.Controls
         private Button buttonDownloadSmartStage;
         #endregion
 
-        #region != Properties
+        #region Properties
         /// <summary>
         /// Must be set before any read, write or download, since both the work and the exception
         /// handlers log through this interface.
@@ -52,7 +52,7 @@ namespace Pelrevan.SMC100.Controls
         }
         #endregion
 
-        #region != Events
+        #region Events
         public event Pelrevan.SMC100.AppletFormHandler.ChangedAxisInformation AxisInformationChanged
         {
             add
@@ -66,7 +66,7 @@ namespace Pelrevan.SMC100.Controls
         }
         #endregion
 
-        #region != Methods
+        #region Methods
 
         public ParametersPP()
         {
@@ -220,7 +220,7 @@ namespace Pelrevan.SMC100.Controls
         }
         #endregion
 
-        #region != Designer generated code
+        #region Designer generated code
         private void InitializeComponent()
         {
             this.ButtonSet = new System.Windows.Forms.Button();
